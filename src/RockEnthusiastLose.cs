@@ -1,0 +1,19 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Result after losing to RockEnthusiast: records result 1 and counts the loss, then saves.
+/// </summary>
+public class RockEnthusiastLose : Conversation
+{
+    public override IEnumerator Proceed()
+    {
+        Set("RockEnthusiast_lose0", PlayerAction.Ok, "RockEnthusiast", 1);
+        yield return null;
+
+        Quest["ResultRockEnthusiast"] = 1;
+        Quest["LossesRockEnthusiast"]++;
+        Conversation.Save();
+    }
+}
