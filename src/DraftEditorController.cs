@@ -43,7 +43,7 @@ public class DraftEditorController : MonoBehaviour {
     [SerializeField] private MeshText _deckSortMode;
 
     [SerializeField] private MeshText _cardNumber;
-    [SerializeField] private StaticSprite _deckIcon;
+    [SerializeField] protected StaticSprite _deckIcon;
 
     [SerializeField] private Notification _notification;
 
@@ -141,10 +141,17 @@ public class DraftEditorController : MonoBehaviour {
     private void Awake() {
         Utility.UnusedVar(_notification);
 
-        // Only the entry type and list shape of the player's library are reused here. The copy is
-        // emptied so the pool holds nothing but rolled cards.
+        // The draft reuses only the entry type and list shape of the player's library: its Fill
+        // empties the copy so the pool holds nothing but rolled cards.
         library = Library.Copy();
+        Setup();
+        Fill();
+    }
 
+    /// <summary>
+    /// Fills the lists before the first draw: the draft rolls its pool into the emptied library.
+    /// </summary>
+    protected virtual void Fill() {
         library.Clear();
 
         int[] entries = new int[100];
@@ -250,8 +257,9 @@ public class DraftEditorController : MonoBehaviour {
 
             
         }
+    }
 
-
+    private void Setup() {
         // The library starts in Duplicates mode. In that mode the library is not resorted during
         // drags, so slots keep their positions while Amounts change (see _RefreshDeck).
         librarySortMode = SortModes.Duplicates;
@@ -647,7 +655,7 @@ public class DraftEditorController : MonoBehaviour {
     /// comma-separated card IDs. Each ID must still have a copy in the library, or the whole deck
     /// is rolled back into the library and emptied.
     /// </summary>
-    private void Load() {
+    protected void Load() {
         if (File.Exists(FilePath)) {
             // Has a file
 
@@ -696,13 +704,17 @@ public class DraftEditorController : MonoBehaviour {
     /// give "3,3,17,".
     /// </summary>
     private void Save() {
+        GameUpdate.PlayerDeck = CardIDs();
+    }
+
+    protected string CardIDs() {
         string cardIDs = string.Empty;
         foreach (var entry in deck) {
             for (int i = 0; i < entry.Amount; ++i) {
                 cardIDs += entry.ID + ",";
             }
         }
-        GameUpdate.PlayerDeck = cardIDs;
+        return cardIDs;
     }
 
     /// <summary>
@@ -940,10 +952,7 @@ public class DraftEditorController : MonoBehaviour {
 
                             if (Count() >= 25) {
                                 Sounds.Play("Misc_Menu_Back", 1f, 0f);
-                                Save();
-                                GameUpdate.BattleID = "DraftBattle";
-                                GameUpdate.Draft = true;
-                                StartCoroutine(Transfer("Match"));
+                                Leave();
                             } else {
                                 _notification.Popup("Error_Need25");
                             }
@@ -1186,9 +1195,26 @@ public class DraftEditorController : MonoBehaviour {
     }
 
     /// <summary>
+    /// Starts the draft match with the built deck. The values a story battle left behind are
+    /// cleared, so the draft plays no win or lose conversation, pays no story prize, counts its
+    /// rounds from 0 and ends back on this screen with a new pool.
+    /// </summary>
+    protected virtual void Leave() {
+        Save();
+        GameUpdate.BattleID = "DraftBattle";
+        GameUpdate.Draft = true;
+        GameUpdate.WinConversation = GameUpdate.LoseConversation = null;
+        GameUpdate.P1Rounds = GameUpdate.P2Rounds = 0;
+        BoosterController.Booster = null;
+        BoosterController.Bid = 0;
+        DeckSelectController.LocationScene = Application.loadedLevelName;
+        StartCoroutine(Transfer("Match"));
+    }
+
+    /// <summary>
     /// Pauses input, waits for the camera fade-out callback, then loads the target scene.
     /// </summary>
-    private IEnumerator Transfer(string location) {
+    protected IEnumerator Transfer(string location) {
         pause = true;
         bool isFading = true;
         Camera.main.GetComponent<CameraFader>().FadeOut(() => { isFading = false; });

@@ -21,7 +21,7 @@ public class ExcitableStudentWin : Conversation
 		Quest["UnlockSchool2"] = 100;
 		
 		// This cast assumes the current room is a School; any other room type makes it throw.
-		Room.Current.Arrows(((School)Room.Current).Proceed);
+		Room.Current.Arrows(((School)Room.Current).Proceed, null);
 		Save();
 	}
 }

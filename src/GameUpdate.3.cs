@@ -4120,7 +4120,7 @@ public partial class GameUpdate : MonoBehaviour
 							}
 						}
 
-						if (cardDatabase.cards[boardCard[savedActionPlayer,savedActionSource].cardID].target==CardData.CardTarget.anyPlayer)
+						else
 						{
 							for (int ii=0; ii<2; ii++)
 							{

@@ -33,9 +33,6 @@ public class HunkBump : Room
             Character(2, null);
         }
 
-        // This clears slot 2 again after the branch above, so the Mysterious Hunk set there never
-        // remains.
-        Character(2, null);
         Character(3, null);
 
         if(Quest["UnlockHunkBump2"] == 100)

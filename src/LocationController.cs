@@ -171,9 +171,9 @@ public class LocationController : MonoBehaviour
 
                 characterObject.GetComponent<StaticSprite>().CurrentFrame = (int)icons[i].CharacterIcon;
 
-                // Highlight bit First marks the character icon; Second and Third mark action icons
+                // Highlight bit Self marks the character icon; Action1 and Action2 mark action icons
                 // 1 and 2.
-                if ((icons[i].HighlightMask & (byte)Room.Icon.EHighlight.First) != 0)
+                if ((icons[i].HighlightMask & (byte)Room.Icon.EHighlight.Self) != 0)
                 {
                     characterObject.GetComponent<AnimationStarter>().Play("IconAttention");
                 }
@@ -201,7 +201,7 @@ public class LocationController : MonoBehaviour
 
                         _characterObjects[i].transform.FindChild("Function Icon " + (id + 1)).GetComponent<StaticSprite>().CurrentFrame = (int)icons[i].Actions[id].Icon;
 
-                        var mask = id == 0 ? (byte)Room.Icon.EHighlight.Second : (byte)Room.Icon.EHighlight.Third;
+                        var mask = id == 0 ? (byte)Room.Icon.EHighlight.Action1 : (byte)Room.Icon.EHighlight.Action2;
 
                         if ((icons[i].HighlightMask & mask) != 0)
                         {

@@ -91,7 +91,7 @@ public class MysteriousLadyWin : Conversation
 
 		// Only slot 1 is called, with no icon, unlike the other scenes, which pass icons to keep a
 		// character clickable.
-		Room.Current.Character (1);
+		Room.Current.Character (1, null);
 
 		Profile.Variables["Gold"] += 5000;
 

@@ -26,7 +26,7 @@ public class SecurityGuardWin : Conversation
 
 		// The cast assumes the current room is TheBigChest; in any other room it yields null, and
 		// the delegate cannot be built.
-		Room.Current.Arrows(proceedFunction: (Room.Current as TheBigChest).Proceed);
+		Room.Current.Arrows(proceed: (Room.Current as TheBigChest).Proceed, receed: null);
 
 		Save();
 	}

@@ -1,0 +1,4 @@
+// Imported by DraftEditorController; nothing in it is used.
+namespace BattleEnums
+{
+}

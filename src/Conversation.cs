@@ -1,0 +1,81 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Base of every dialogue script. Room steps Proceed() one yield at a time and reads the fields
+/// that the last Set before the yield wrote.
+/// </summary>
+public abstract class Conversation {
+    public enum PlayerAction { Ok, YesNo, Freeze, Nothing }
+    public enum TalkSize { Small, Neutral, Big }
+    public enum TextAction { Clear, Append }
+
+    protected static Quests Quest { get { return Quests.Log; } }
+
+    public string Character;
+    public int Image;
+    public string TextID;
+    public TextAction TextMode;
+    public float TextSpeed;
+    public TalkSize TalkSound;
+    public int? ThinkingAbout;
+    public PlayerAction Action;
+    /// <summary>
+    /// Room writes 1 for Yes and 0 for No; Set resets it to -1, so after a later line neither Yes
+    /// nor No holds.
+    /// </summary>
+    public int Answer = -1;
+
+    protected bool Yes { get { return Answer == 1; } }
+    protected bool No { get { return Answer == 0; } }
+
+    public abstract IEnumerator Proceed();
+
+    /// <summary>
+    /// pLeft is the portrait frame, pRight the typing speed in percent, pose the think-bubble icon
+    /// (null hides it). tVolume is accepted but no field that Room reads holds a volume.
+    /// </summary>
+    protected void Set(string textID, PlayerAction action, string character, int pLeft = 0, int pRight = 100, TextAction tTextAction = TextAction.Clear, int? pose = null, int tVolume = 100) {
+        TextID = textID;
+        Action = action;
+        Character = character;
+        Image = pLeft;
+        TextSpeed = pRight / 100f;
+        TextMode = tTextAction;
+        ThinkingAbout = pose;
+        TalkSound = LocationController.Instance.GetVoice(character);
+        Answer = -1;
+    }
+
+    protected static void Save() { Services.Save(); }
+
+    /// <summary>
+    /// Sets up the match and its prize, then leaves through Deck Select; the win or lose
+    /// conversation plays when this scene opens again.
+    /// </summary>
+    protected void Battle(string battleID, EBooster? booster = null, int bid = 0, string win = null, string lose = null, int reward = 3) {
+        GameUpdate.BattleID = battleID;
+        GameUpdate.WinConversation = win;
+        GameUpdate.LoseConversation = lose;
+        GameUpdate.Tutorial = false;
+        GameUpdate.Draft = false;
+        GameUpdate.Hotseat = false;
+        GameUpdate.Players = 1;
+        GameUpdate.P1Rounds = 0;
+        GameUpdate.P2Rounds = 0;
+        GameUpdate.LastWinner = -1;
+        BoosterController.Booster = booster;
+        BoosterController.Bid = bid;
+        BoosterController.Reward = reward;
+        Leave("Deck Select");
+    }
+
+    protected void Single(int cardID) { BoosterController.Mode = BoosterController.EMode.Single; BoosterController.Card = cardID; Leave("Booster"); }
+    protected void Legendary(int index) { BoosterController.Mode = BoosterController.EMode.Legendary; BoosterController.Card = index; Leave("Booster"); }
+    protected void Credits() { BoosterController.Mode = BoosterController.EMode.Credits; Leave("Booster"); }
+
+    private static void Leave(string scene) {
+        DeckSelectController.LocationScene = Application.loadedLevelName;
+        LocationController.Instance.StartCoroutine(LocationController.Instance.Transfer(scene));
+    }
+}

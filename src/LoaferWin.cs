@@ -1,0 +1,14 @@
+using System.Collections;
+
+public class LoaferWin : Conversation
+{
+	public override IEnumerator Proceed()
+	{
+		Set("Loafer_win0", PlayerAction.Ok, "Loafer");
+		yield return null;
+
+		Quest["ResultLoafer"] = 2;
+
+		Save();
+	}
+}

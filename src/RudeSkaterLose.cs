@@ -1,0 +1,15 @@
+using System.Collections;
+
+public class RudeSkaterLose : Conversation
+{
+	public override IEnumerator Proceed()
+	{
+		Set("RudeSkater_lose0", PlayerAction.Ok, "RudeSkater");
+		yield return null;
+
+		Quest["ResultRudeSkater"] = 1;
+		Quest["LossesRudeSkater"]++;
+
+		Save();
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections;
+
+public class ScientistLose : Conversation
+{
+	public override IEnumerator Proceed()
+	{
+		Set("Scientist_lose0", PlayerAction.Ok, "Scientist");
+		yield return null;
+
+		Quest["ResultScientist"] = 1;
+		Quest["LossesScientist"]++;
+
+		Save();
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections;
+
+public class TheBiggestFanLosec : Conversation
+{
+	public override IEnumerator Proceed()
+	{
+		Set("TheBiggestFan_losec0", PlayerAction.Ok, "TheBiggestFan");
+		yield return null;
+
+		Quest["ResultGreenCrystal"] = 1;
+		Quest["LossesGreenCrystal"]++;
+
+		Save();
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections;
+
+public class TheBiggestFanLosef : Conversation
+{
+	public override IEnumerator Proceed()
+	{
+		Set("TheBiggestFan_losef0", PlayerAction.Ok, "TheBiggestFan");
+		yield return null;
+
+		Quest["ResultTheBiggestFan"] = 1;
+		Quest["LossesTheBiggestFan"]++;
+
+		Save();
+	}
+}

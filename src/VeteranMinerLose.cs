@@ -1,0 +1,15 @@
+using System.Collections;
+
+public class VeteranMinerLose : Conversation
+{
+	public override IEnumerator Proceed()
+	{
+		Set("VeteranMiner_lose0", PlayerAction.Ok, "VeteranMiner");
+		yield return null;
+
+		Quest["ResultVeteranMiner"] = 1;
+		Quest["LossesVeteranMiner"]++;
+
+		Save();
+	}
+}

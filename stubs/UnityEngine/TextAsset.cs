@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine: UnityEngine.TextAsset, a text file loaded by Resources.Load.
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		private readonly string _text;
+
+		internal TextAsset(string text)
+		{
+			_text = text;
+		}
+
+		public string text { get { return _text; } }
+	}
+}
