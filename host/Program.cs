@@ -131,12 +131,16 @@ public static class Host
 		foreach (KeyValuePair<string, GameObject> item in Active())
 		{
 			GameObject go = item.Value;
+			// Layer 8 is where the match puts what its camera does not show.
+			if (go.layer == 8) continue;
 			BoxCollider box = go.GetComponent<BoxCollider>();
 			if (box != null && box.enabled) Engine.Print("click " + item.Key);
 			MeshText text = go.GetComponent<MeshText>();
 			if (text != null && !string.IsNullOrEmpty(text.Text)) Engine.Print("text " + item.Key + ": " + text.Text);
 			StaticSprite sprite = go.GetComponent<StaticSprite>();
 			if (sprite != null) Engine.Print("frame " + item.Key + ": " + sprite.CurrentFrame);
+			Sprite animated = go.GetComponent<Sprite>();
+			if (animated != null) Engine.Print("frame " + item.Key + ": " + animated.GfxFrame);
 		}
 	}
 

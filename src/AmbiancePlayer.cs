@@ -1,43 +1,6 @@
-using UnityEngine;
-
 /// <summary>
-/// The ambiance track. It lives on through scene loads until the next scene's own ambiance object
-/// replaces it; with AutoDestroyNext set, that next object gives way instead, once.
+/// The ambiance track.
 /// </summary>
-public class AmbiancePlayer : MonoBehaviour
+public class AmbiancePlayer : TrackPlayer<AmbiancePlayer>
 {
-	public static AmbiancePlayer Instance { get; private set; }
-
-	public static bool AutoDestroyNext;
-
-	private string track;
-
-	private void Awake()
-	{
-		if (AutoDestroyNext)
-		{
-			AutoDestroyNext = false;
-			Destroy(gameObject);
-			return;
-		}
-		if (Instance != null)
-		{
-			Destroy(Instance.gameObject);
-		}
-		Instance = this;
-		DontDestroyOnLoad(gameObject);
-	}
-
-	private void OnDestroy()
-	{
-		if (Instance == this)
-		{
-			Instance = null;
-		}
-	}
-
-	public void Play(string track)
-	{
-		this.track = track;
-	}
 }

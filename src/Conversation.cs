@@ -54,20 +54,33 @@ public abstract class Conversation {
     /// conversation plays when this scene opens again.
     /// </summary>
     protected void Battle(string battleID, EBooster? booster = null, int bid = 0, string win = null, string lose = null, int reward = 3) {
+        Prepare(battleID, win, lose, false);
+        BoosterController.Booster = booster;
+        BoosterController.Bid = bid;
+        BoosterController.Reward = reward;
+        Leave("Deck Select");
+    }
+
+    /// <summary>
+    /// The tutorial match builds both decks itself and always returns to this scene, so it goes
+    /// straight to the Match.
+    /// </summary>
+    protected void TutorialBattle(string battleID, string win, string lose) {
+        Prepare(battleID, win, lose, true);
+        Leave("Match");
+    }
+
+    private static void Prepare(string battleID, string win, string lose, bool tutorial) {
         GameUpdate.BattleID = battleID;
         GameUpdate.WinConversation = win;
         GameUpdate.LoseConversation = lose;
-        GameUpdate.Tutorial = false;
+        GameUpdate.Tutorial = tutorial;
         GameUpdate.Draft = false;
         GameUpdate.Hotseat = false;
         GameUpdate.Players = 1;
         GameUpdate.P1Rounds = 0;
         GameUpdate.P2Rounds = 0;
         GameUpdate.LastWinner = -1;
-        BoosterController.Booster = booster;
-        BoosterController.Bid = bid;
-        BoosterController.Reward = reward;
-        Leave("Deck Select");
     }
 
     protected void Single(int cardID) { BoosterController.Mode = BoosterController.EMode.Single; BoosterController.Card = cardID; Leave("Booster"); }

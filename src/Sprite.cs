@@ -24,6 +24,8 @@ public class Sprite : MonoBehaviour
 	private int gfxFrame;
 	private float time;
 
+	public int GfxFrame { get { return gfxFrame; } }
+
 	private void Update()
 	{
 		if (stopped || animations == null || animations.Length == 0)

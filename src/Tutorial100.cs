@@ -12,17 +12,6 @@ public class Tutorial100 : Conversation
 		Set("Fishbun_tutorialhelper0", PlayerAction.Freeze, "Fishbun");
 		yield return null;
 
-		GameUpdate.BattleID = "FishbunBattle";
-		GameUpdate.WinConversation = "FishbunWin";
-		GameUpdate.LoseConversation = "FishbunLose";
-		GameUpdate.Tutorial = true;
-		GameUpdate.Draft = false;
-		GameUpdate.Hotseat = false;
-		GameUpdate.Players = 1;
-		GameUpdate.P1Rounds = 0;
-		GameUpdate.P2Rounds = 0;
-		GameUpdate.LastWinner = -1;
-		DeckSelectController.LocationScene = Application.loadedLevelName;
-		LocationController.Instance.StartCoroutine(LocationController.Instance.Transfer("Match"));
+		TutorialBattle("FishbunBattle", "FishbunWin", "FishbunLose");
 	}
 }

@@ -22,19 +22,6 @@ public class Tutorial2 : Conversation
 		Quest["TutorialHelper"] = 1;
 		Save();
 
-		// Not Battle: that leaves through Deck Select and clears Tutorial. The tutorial match
-		// builds both decks itself and always returns to this scene.
-		GameUpdate.BattleID = "FishbunBattle";
-		GameUpdate.WinConversation = "FishbunWin";
-		GameUpdate.LoseConversation = "FishbunLose";
-		GameUpdate.Tutorial = true;
-		GameUpdate.Draft = false;
-		GameUpdate.Hotseat = false;
-		GameUpdate.Players = 1;
-		GameUpdate.P1Rounds = 0;
-		GameUpdate.P2Rounds = 0;
-		GameUpdate.LastWinner = -1;
-		DeckSelectController.LocationScene = Application.loadedLevelName;
-		LocationController.Instance.StartCoroutine(LocationController.Instance.Transfer("Match"));
+		TutorialBattle("FishbunBattle", "FishbunWin", "FishbunLose");
 	}
 }

@@ -186,8 +186,10 @@ public class ScreensTests
 		Assert.Null(BoosterController.Booster);
 		Assert.Equal(25, GameUpdate.PlayerDeck.Split(',').Count(id => id != ""));
 
-		// Giving up counts as a loss: back to a new draft, with no conversation to play.
-		Host.Run("key Escape");
+		// Giving up (after the coin toss) counts as a loss: back to a new draft, with no conversation to play.
+		Host.Run("wait 150");
+		Host.Run("click Match/ExitButton");
+		Host.Run("wait 30");
 		Host.Run("click Match/ExitBox/YesButton");
 		WaitFor("Draft Editor");
 		Assert.Null(typeof(Room).GetProperty("AutoConversation").GetValue(null));
