@@ -127,9 +127,10 @@ static partial class Scenes
 			}
 			players[p] = Add<Player>(Make("Player" + p, match, Vector3.zero), "boardSlot", slots, "health", StartHealth);
 		}
+		// The target highlights: the camera shows those that GameUpdate lifts off layer 8.
 		for (int i = 0; i < targets.Length; i++)
 		{
-			targets[i] = Make("Target" + i, match, Vector3.zero);
+			targets[i] = Add<StaticSprite>(Make("Target" + i, match, Vector3.zero)).gameObject;
 			targets[i].layer = 8;
 		}
 

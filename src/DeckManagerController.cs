@@ -271,8 +271,8 @@ public class DeckManagerController : MonoBehaviour
                         if (deckSprites[deck].CurrentFrame == 1)
                         {
                             _mapButton.SetActive(false);
-                            // Only the Move/Copy branch pauses input here; OnHidePopup resumes
-                            // input and refreshes both slots.
+                            // Input pauses while the popup is open; OnHidePopup resumes input
+                            // and refreshes both slots.
                             pause = true;
                             StartCoroutine(_popup.ShowPopup(OnHidePopup, "DeckManager_PopupCopy", 10, "DeckManager_Move", Move, 10, "DeckManager_Copy", Copy, delegate
                             { }));
@@ -280,6 +280,7 @@ public class DeckManagerController : MonoBehaviour
                         else
                         {
                             _mapButton.SetActive(false);
+                            pause = true;
                             StartCoroutine(_popup.ShowPopup(OnHidePopup, "DeckManager_PopupOverwrite", 4, "DeckManager_Yes", Overwrite, 7, "DeckManager_No", delegate
                             { }, null));
                         }

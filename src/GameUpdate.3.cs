@@ -4231,6 +4231,16 @@ public partial class GameUpdate : MonoBehaviour
 						boardCard[savedActionPlayer,savedActionSource]=null;
 					}
 				}
+
+				// The attackCard cards that GenericAttackProjectile marked fire only now, so their
+				// action does not replace the one that launched the attack.
+				for (int i=0; i<18; i++)
+				{
+					if ((boardCard[i/9,i%9]!=null)&&(boardCard[i/9,i%9].otherEffectUsed)&&(cardDatabase.cards[boardCard[i/9,i%9].cardID].activation==CardData.CardActivation.attackCard))
+					{
+						activateEffect(boardCard[i/9,i%9]);
+					}
+				}
 			}
 		}
 

@@ -108,10 +108,9 @@ public partial class GameUpdate : MonoBehaviour {
 			victim.disabled = true;
 			for(int pl=0; pl < 2; pl++) {
 				for(int slot=0; slot < 9; slot++) {
-					// Each card with the attackCard activation fires at most once, guarded by
-					// otherEffectUsed.
+					// Each card with the attackCard activation is marked at most once, with
+					// otherEffectUsed; FixedUpdate fires the marked cards once this action has resolved.
 					if(boardCard[pl, slot] != null && !boardCard[pl, slot].disabled && !boardCard[pl, slot].otherEffectUsed && cardDatabase.cards[boardCard[pl, slot].cardID].activation == CardData.CardActivation.attackCard) {
-						activateEffect(boardCard[pl, slot]);
 						boardCard[pl, slot].otherEffectUsed = true;
 						wait = 10;
 					}

@@ -68,14 +68,14 @@ public class MatchTests
 		return game.cards.GetComponentsInChildren<Card>(true).Where(c => c.owner == owner && c.location == location).ToArray();
 	}
 
-	// Puts player 0's card ID straight into SLOT, as a drop does.
-	private static Card Place(GameUpdate game, int id, int slot)
+	// Puts card ID of player OWNER straight into SLOT, as a drop does.
+	private static Card Place(GameUpdate game, int id, int slot, int owner = 0)
 	{
-		Card card = Cards(game, 0, Card.CardLocation.deck).First();
+		Card card = Cards(game, owner, Card.CardLocation.deck).First();
 		card.SetCard(id);
 		card.location = Card.CardLocation.board;
 		card.locationPlacement = slot;
-		Get<Card[,]>(game, "boardCard")[0, slot] = card;
+		Get<Card[,]>(game, "boardCard")[owner, slot] = card;
 		return card;
 	}
 
@@ -86,18 +86,17 @@ public class MatchTests
 		string look = Host.Run("look");
 		var hand = new List<(string path, string arrows)>();
 		var board0 = new Dictionary<int, string>();
-		var board1 = new List<int>();
 		foreach (Match m in Regex.Matches(look, @"text (Cards/\S+): Card \d+ \(\S+; ?([A-Z ]*)\) player (\d) (\w+) (\d+)"))
 		{
 			if (m.Groups[3].Value == "0" && m.Groups[4].Value == "hand") hand.Add((m.Groups[1].Value, m.Groups[2].Value));
 			if (m.Groups[3].Value == "0" && m.Groups[4].Value == "board") board0[int.Parse(m.Groups[5].Value)] = m.Groups[2].Value;
-			if (m.Groups[3].Value == "1" && m.Groups[4].Value == "board") board1.Add(int.Parse(m.Groups[5].Value));
 		}
-		if (look.Contains("text Match/ActionBox/Text:"))
+		// A pending choice lights its targets (slot + 10 * player, 9 and 19 the hearts): the opponent's first.
+		int[] lit = Regex.Matches(look, @"frame Match/Target(\d+): ").Select(m => int.Parse(m.Groups[1].Value)).Where(t => t < 20).ToArray();
+		if (lit.Length > 0)
 		{
-			Host.Run("click Match/Heart1");
-			foreach (int slot in board1) Host.Run("click Match/Board1/Slot" + slot);
-			foreach (int slot in board0.Keys) Host.Run("click Match/Board0/Slot" + slot);
+			int t = lit.Max();
+			Host.Run(t % 10 == 9 ? "click Match/Heart" + t / 10 : "click Match/Board" + t / 10 + "/Slot" + t % 10);
 		}
 		for (int i = 0; i < 3; i++) Host.Run("click Match/TrinityBox/TrinitySymbol" + i);
 		string[] dirs = { "U", "UR", "R", "DR", "D", "DL", "L", "UL" };
@@ -148,6 +147,53 @@ public class MatchTests
 			Assert.Equal("Map", Application.loadedLevelName);
 			Assert.Equal(losses + 1, Profile.Variables["Losses"]);
 		}
+	}
+
+	[Fact]
+	public void ADraftMatchIsPlayedToItsEnd()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "match-" + Path.GetRandomFileName());
+		Directory.CreateDirectory(dir);
+		File.WriteAllText(Path.Combine(dir, "Profile.txt"), "BattleSpeed: 100\n");
+		Host.Start("--data", dir, "--scene", "Draft Editor");
+		DraftEditorController editor = GameObject.Find("Draft Editor").GetComponent<DraftEditorController>();
+		List<Library.Entry> pool = Get<List<Library.Entry>>(editor, "library"), deck = Get<List<Library.Entry>>(editor, "deck");
+		foreach (Library.Entry entry in pool.Take(25))
+		{
+			deck.Add(new Library.Entry(entry.ID, 1));
+			entry.Amount--;
+		}
+		Host.Run("click Draft Editor/Map");
+		Host.Run("wait 60");
+		// The computer drafted its own deck from the whole table.
+		Assert.InRange(GameUpdate.AiDraftDeck.Split(',').Count(id => id != ""), 25, 40);
+		for (int i = 0; i < 600 && Application.loadedLevelName == "Match"; i++)
+		{
+			Host.Run("wait 30");
+			if (Application.loadedLevelName == "Match") PlayTurn();
+		}
+		Assert.True(GameUpdate.P1Rounds == 2 || GameUpdate.P2Rounds == 2);
+		Assert.Equal(GameUpdate.P1Rounds == 2 ? "Booster" : "Draft Editor", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AnAttackOnACardSetsOffTheAttackCardEffectsOnceItHasResolved()
+	{
+		GameUpdate game = NewMatch();
+		WaitForPlacement(game, 0);
+		// Card 138 gives its owner a point of defense when a card is attacked.
+		Place(game, 138, 0);
+		foreach (int slot in new[] { 3, 4, 5 }) Place(game, 7, slot);
+		Card victim = Place(game, 9, 4, 1);
+		Host.Run("wait 60");
+		Host.Run("click Match/Board1/Slot4");
+		Host.Run("wait 150");
+		Assert.True(victim.disabled);
+		Assert.Equal(3, Cards(game, 0, Card.CardLocation.grave).Length);
+		Assert.Contains("text Match/ActionBox/Text: Defense", Host.Run("look"));
+		Host.Run("click Match/Heart0");
+		Host.Run("wait 150");
+		Assert.Equal(7, game.player[0].health);
 	}
 
 	[Fact]

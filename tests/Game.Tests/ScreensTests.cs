@@ -113,6 +113,25 @@ public class ScreensTests
 	}
 
 	[Fact]
+	public void ADeckDraggedOntoAFilledSlotOverwritesItOnlyWhenAnswered()
+	{
+		string dir = NewSave();
+		File.WriteAllText(Path.Combine(dir, "Deck_1.txt"), "5\n3,3,4,\n");
+		File.WriteAllText(Path.Combine(dir, "Deck_2.txt"), "1\n7,\n");
+		Host.Start("--data", dir, "--scene", "Deck Manager");
+		Host.Run("wait 20");
+
+		Host.Run("drag Deck Manager/Deck_1/Deck Deck Manager/Deck_2/Deck");
+		// Escape does not leave the screen under the open question.
+		Host.Run("key Escape");
+		Host.Run("wait 30");
+		Assert.Contains("text Deck Manager/Popup/Text: Overwrite this deck?", Host.Run("look"));
+		Host.Run("click Deck Manager/Popup/Button 1");
+		Assert.False(File.Exists(Path.Combine(dir, "Deck_1.txt")));
+		Assert.Equal("5\n3,3,4,\n", File.ReadAllText(Path.Combine(dir, "Deck_2.txt")));
+	}
+
+	[Fact]
 	public void TheEditorKeepsTheCopyLimitsOneLegendaryAndTheMinimum()
 	{
 		// Commons 3, 4, 7, 8, 11; uncommon 100; legendaries 20 and 45.
@@ -231,5 +250,65 @@ public class ScreensTests
 		int id = Enumerable.Range(0, data.cards.Length).Where(i => data.cards[i].rarity == CardData.CardRarity.legendary).ElementAt(4);
 		Assert.Contains(Library.Copy(), e => e.ID == id && e.Amount == 1);
 		Assert.Equal(31, Library.Copy().Sum(e => e.Amount));
+	}
+
+	[Fact]
+	public void AWonChallengePaysItsPrizeAndPlaysTheWinConversation()
+	{
+		string dir = NewSave();
+		File.WriteAllText(Path.Combine(dir, "Quests.txt"), "MultifariousMammalIntro: 100\n");
+		File.WriteAllText(Path.Combine(dir, "Deck_1.txt"), "2\n3,3,3,4,4,4,6,6,6,7,7,7,8,8,8,9,9,9,11,11,11,17,17,17,27,27,27,\n");
+		Room.AutoConversation = null;
+		Host.Start("--data", dir, "--scene", "HunkBump");
+		Host.Run("click Location/Character Icon 2/Character Icon");
+		Host.Run("click Location/Character Icon 2/Function Icon 2");
+		Host.Run("wait 40");
+		Host.Run("click Conversation/Yes");
+		Host.Run("wait 40");
+		Host.Run("click Conversation/Box");
+		WaitFor("Deck Select");
+		string look = Host.Run("look");
+		Assert.Contains("frame Deck Select/Deck_1/Deck/Icon: 2", look);
+		Assert.Contains("frame Deck Select/Deck_2/Deck: 1", look);
+		Assert.Contains("This deck slot is empty.", Host.Run("click Deck Select/Deck_2/Deck") + Host.Run("look"));
+
+		Host.Run("click Deck Select/Deck_1/Deck");
+		WaitFor("Match");
+		Assert.Equal("MultifariousMammalBattle", GameUpdate.BattleID);
+		List<Library.Entry> before = Library.Copy();
+		typeof(GameUpdate).GetMethod("winGame", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(GameObject.Find("Match").GetComponent<GameUpdate>(), new object[] { 0 });
+		WaitFor("Booster");
+		CardData data = GameObject.Find("Booster").GetComponentInChildren<CardData>();
+		// The reward is two cards of the Princess Remedy booster, and the bid of 5 is paid.
+		List<int> prize = Library.Copy().SelectMany(e => Enumerable.Repeat(e.ID, e.Amount - before.Where(b => b.ID == e.ID).Sum(b => b.Amount))).ToList();
+		Assert.Equal(2, prize.Count);
+		Assert.All(prize, id => Assert.Equal("Princess Remedy", data.cards[id].gameSeries));
+		Assert.Equal(5, Profile.Variables["Gold"]);
+
+		Host.Run("click Booster");
+		WaitFor("HunkBump");
+		Assert.Contains("text Conversation/Text: MultifariousMammal win0", Host.Run("look"));
+	}
+
+	[Theory]
+	[InlineData("Mall", "BookwormWin", "", "text Booster/Card 1: Card 186 ")]
+	[InlineData("School2", "SmallBossWin", "LegendarySchool: 4\n", "text Booster/Card 1: Card 20 ")]
+	[InlineData("TheBigChest2", "MysteriousLadyWin", "", "text Booster/Text: The End|Thank you for playing!")]
+	public void SingleLegendaryAndCreditsReturnToTheSameScene(string scene, string conversation, string quests, string shown)
+	{
+		string dir = NewSave();
+		File.WriteAllText(Path.Combine(dir, "Quests.txt"), quests);
+		Room.AutoConversation = conversation;
+		Host.Start("--data", dir, "--scene", scene);
+		// Each line is confirmed; the last one leaves for the Booster.
+		for (int i = 0; i < 40 && Application.loadedLevelName == scene; i++)
+		{
+			Host.Run("wait 20");
+			Host.Run("key Escape");
+		}
+		WaitFor("Booster");
+		Assert.Contains(shown, Host.Run("look"));
+		Host.Run("click Booster");
+		WaitFor(scene);
 	}
 }
