@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -106,22 +105,9 @@ public class BoosterController : MonoBehaviour
 			return;
 
 		if (Input.GetMouseButtonUp(0))
-			StartCoroutine(Transfer(DeckSelectController.LocationScene));
-	}
-
-	private IEnumerator Transfer(string location)
-	{
-		pause = true;
-
-		bool isFading = true;
-		Camera.main.GetComponent<CameraFader>().FadeOut(delegate
 		{
-			isFading = false;
-		});
-
-		while (isFading)
-			yield return null;
-
-		Services.LoadLevel(location);
+			pause = true;
+			Camera.main.GetComponent<CameraFader>().FadeOut(() => Services.LoadLevel(DeckSelectController.LocationScene));
+		}
 	}
 }
