@@ -1,18 +1,12 @@
-using System.Collections.Generic;
-using System.Text;
-using Steamworks;
 using UnityEngine;
 
 /// <summary>
-/// The player's profile (gold, wins, settings, current location), saved as "key: value" lines. An
-/// int key never written reads 0. The file is read on first use, like the quest log.
+/// The player's profile (gold, wins, settings, current location). The file is read on first use,
+/// like the quest log.
 /// </summary>
-public class Profile
+public class Profile : KeyValueFile
 {
 	private static Profile variables;
-
-	private readonly Dictionary<string, string> values = new Dictionary<string, string>();
-	private string path;
 
 	public static Profile Variables
 	{
@@ -21,7 +15,10 @@ public class Profile
 			if (variables == null || variables.path != FilePath)
 			{
 				variables = new Profile();
-				variables.Load(FilePath);
+				if (!variables.Load(FilePath) && DebugSettings.StartRich)
+				{
+					variables["Gold"] = 100000;
+				}
 			}
 			return variables;
 		}
@@ -45,61 +42,5 @@ public class Profile
 		{
 			return Application.persistentDataPath + "/Profile.txt";
 		}
-	}
-
-	public int this[string key]
-	{
-		get
-		{
-			int value;
-			int.TryParse(GetString(key), out value);
-			return value;
-		}
-		set
-		{
-			values[key] = value.ToString();
-		}
-	}
-
-	public string GetString(string key)
-	{
-		string value;
-		return values.TryGetValue(key, out value) ? value : string.Empty;
-	}
-
-	public void SetString(string key, string value)
-	{
-		values[key] = value;
-	}
-
-	private void Load(string filePath)
-	{
-		path = filePath;
-		if (!path.Exists())
-		{
-			if (DebugSettings.StartRich)
-			{
-				this["Gold"] = 100000;
-			}
-			return;
-		}
-		foreach (string line in SteamExtensions.ReadAllLines(path))
-		{
-			int colon = line.IndexOf(':');
-			if (colon > 0)
-			{
-				values[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
-			}
-		}
-	}
-
-	public void Save()
-	{
-		StringBuilder text = new StringBuilder();
-		foreach (KeyValuePair<string, string> value in values)
-		{
-			text.Append(value.Key).Append(": ").Append(value.Value).Append('\n');
-		}
-		SteamExtensions.WriteAllBytes(path, Encoding.UTF8.GetBytes(text.ToString()));
 	}
 }
