@@ -83,6 +83,11 @@ public static class Host
 			scene = Profile.Variables.GetString("CurrentLocation");
 			if (scene == "") scene = "Home2";
 		}
+		// Opened directly, the match and its screens have no location to go back to: the Map stands in for it.
+		if ((scene == "Match" || scene == "Deck Select" || scene == "Booster") && string.IsNullOrEmpty(DeckSelectController.LocationScene))
+		{
+			DeckSelectController.LocationScene = "Map";
+		}
 		Engine.Load(scene);
 		Frames(Settle);
 		return Engine.output.ToString();

@@ -22,12 +22,17 @@ public class BoosterController : MonoBehaviour
 
 	private bool pause;
 
+	private bool waitForNoInput;
+
 	private void Start()
 	{
+		// Input is ignored until the fade in ends. After that, a button still held from the
+		// match must be released first.
 		pause = true;
 		Camera.main.GetComponent<CameraFader>().FadeIn(delegate
 		{
 			pause = false;
+			waitForNoInput = true;
 		});
 
 		List<int> prize = new List<int>();
@@ -103,6 +108,12 @@ public class BoosterController : MonoBehaviour
 	{
 		if (pause)
 			return;
+
+		if (waitForNoInput && !Input.GetMouseButton(0))
+		{
+			waitForNoInput = false;
+			return;
+		}
 
 		if (Input.GetMouseButtonUp(0))
 		{

@@ -42,6 +42,8 @@ public class CharacterTests
 	[Fact]
 	public void BouncerTalkSaysHisLineAndGivesTheRoomBack()
 	{
+		// A win or lose conversation that an earlier match left is dropped.
+		Room.AutoConversation = null;
 		Host.Start("--data", NewSave("Tutorial: 4\n"), "--scene", "HunkBump");
 		Host.Run("click " + Bouncer + "Character Icon");
 		Host.Run("click " + Bouncer + "Function Icon 1");
@@ -56,6 +58,8 @@ public class CharacterTests
 	[Fact]
 	public void BouncerBattlePlaysItsOwnTableEntryAndALossPlaysBouncerLose()
 	{
+		// A win or lose conversation that an earlier match left is dropped.
+		Room.AutoConversation = null;
 		Host.Start("--data", NewSave("Tutorial: 4\nLegendaryHunkBump: 5\n"), "--scene", "HunkBump");
 		Host.Run("click " + Bouncer + "Character Icon");
 		Host.Run("click " + Bouncer + "Function Icon 2");

@@ -185,6 +185,25 @@ public class LocationTests
 	}
 
 	[Fact]
+	public void FetcherPutsInThePlayersNameAndTheGivenValues()
+	{
+		Start("--data", NewSave(), "--scene", "Map");
+		string file = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", "Text", "FetchTest.txt");
+		File.WriteAllText(file, "line: %p has {gold} {unknown} gold {left\n");
+		try
+		{
+			var vars = new System.Collections.Generic.Dictionary<string, string> { { "gold", "5" } };
+			Assert.Equal("Player has 5 {unknown} gold {left", Fetcher.Text.Fetch("FetchTest_line", vars));
+			Profile.Variables.SetString("Name", "Ann");
+			Assert.Equal("Ann has {gold} {unknown} gold {left", Fetcher.Text.Fetch("FetchTest_line"));
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
 	public void ACompleteLibraryHoldsEveryCardAndCopiesAreTheCallersOwn()
 	{
 		Start("--data", NewSave(), "--complete-library", "--scene", "Map");

@@ -49,7 +49,8 @@ public class MatchTests
 		GameUpdate.P1Rounds = 0;
 		GameUpdate.P2Rounds = 0;
 		GameUpdate.LastWinner = -1;
-		DeckSelectController.LocationScene = "Map";
+		// Opened directly, as the README's command does: the host sends the match back to the Map.
+		DeckSelectController.LocationScene = null;
 		Host.Start("--data", dir, "--scene", "Match");
 		Host.Run("wait 80");
 		return Game;
@@ -328,6 +329,21 @@ public class MatchTests
 		Assert.NotSame(game, Game);
 		Assert.Equal(6, Game.player[0].health);
 		WaitForPlacement(Game, 0);
+	}
+
+	[Fact]
+	public void APressHeldFromTheDecidingRoundDoesNotSkipThePrize()
+	{
+		GameUpdate game = NewMatch();
+		GameUpdate.P1Rounds = 1;
+		WaitForPlacement(game, 0);
+		game.player[1].health = 0;
+		Host.Frames(2);
+		Host.Run("drag Match/Heart0 Match/Heart1");
+		Assert.Equal("Booster", Application.loadedLevelName);
+		Host.Run("click Booster");
+		Host.Run("wait 20");
+		Assert.Equal("Map", Application.loadedLevelName);
 	}
 
 	[Fact]
