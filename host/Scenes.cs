@@ -156,7 +156,7 @@ static class Scenes
 	// The dialogue: a box to click on, the portrait, name, line, think bubble and Yes/No (outside "Location",
 	// which a conversation hides); the location screen: four character slots of a character icon and two
 	// action icons, the arrows, the Map and Deck Manager buttons; then the room itself with its
-	// LocationController. The texts come first so their Awake runs before Room hides them.
+	// LocationController and the card table. The texts come first so their Awake runs before Room hides them.
 	private static void BuildLocation(string scene)
 	{
 		Add<CameraFader>(MainCamera());
@@ -211,6 +211,8 @@ static class Scenes
 		GameObject room = Make("Room", null, Vector3.zero);
 		Add<LocationController>(room, "_characterObjects", slots, "_proceedObject", proceed, "_receedObject", receed, "_voiceSettings", voices, "_moveSpeed", 40f);
 		typeof(Scenes).GetMethod("Add").MakeGenericMethod(Type.GetType(scene)).Invoke(null, new object[] { room, new object[] { "_conversationMaterials", materials } });
+		// The card table, which the alchemy and recycle shops read.
+		ScreenCardData(room);
 	}
 
 	// The map: one child per ELocation (scene name, unlocked ones shown, frame 1 and an animation while

@@ -87,6 +87,22 @@ public abstract class Conversation {
     protected void Legendary(int index) { BoosterController.Mode = BoosterController.EMode.Legendary; BoosterController.Card = index; Leave("Booster"); }
     protected void Credits() { BoosterController.Mode = BoosterController.EMode.Credits; Leave("Booster"); }
 
+    /// <summary>
+    /// A shop's pack: reward cards of the booster on the prize screen, with no bid.
+    /// </summary>
+    protected void Pack(EBooster booster, int reward) { BoosterController.Mode = BoosterController.EMode.Reward; BoosterController.Booster = booster; BoosterController.Bid = 0; BoosterController.Reward = reward; Leave("Booster"); }
+
+    /// <summary>
+    /// After a shop's Yes/No offer: takes the price from the gold on Yes, or sets the speaker's
+    /// goodbye line (No) or short-of-gold line and gives back false.
+    /// </summary>
+    protected bool Pay(string speaker, int price) {
+        if (!Yes) { Set(speaker + "_bye0", PlayerAction.Ok, speaker); return false; }
+        if (Profile.Variables["Gold"] < price) { Set(speaker + "_nogold0", PlayerAction.Ok, speaker); return false; }
+        Profile.Variables["Gold"] -= price;
+        return true;
+    }
+
     private static void Leave(string scene) {
         DeckSelectController.LocationScene = Application.loadedLevelName;
         LocationController.Instance.StartCoroutine(LocationController.Instance.Transfer(scene));
