@@ -610,6 +610,23 @@ public class DraftEditorController : MonoBehaviour {
     }
 
     /// <summary>
+    /// Copy limits per card are 5 for common, 3 for uncommon, and 1 for rare or legendary. Any
+    /// other rarity falls to the default and gets the common limit.
+    /// </summary>
+    public static int MaxCopies(CardData.CardRarity rarity) {
+        switch (rarity) {
+            default:
+            case CardData.CardRarity.common:
+                return 5;
+            case CardData.CardRarity.uncommon:
+                return 3;
+            case CardData.CardRarity.rare:
+            case CardData.CardRarity.legendary:
+                return 1;
+        }
+    }
+
+    /// <summary>
     /// Returns null when the ID is absent. Callers that dereference the result directly rely on the
     /// ID being present in that list.
     /// </summary>
@@ -723,23 +740,8 @@ public class DraftEditorController : MonoBehaviour {
     /// </summary>
     private void InstantTransfer(bool fromLibrary, int ci) {
         if (fromLibrary) {
-            // Copy limits per card are 5 for common, 3 for uncommon, and 1 for rare or legendary.
-            // Any other rarity falls to the default and gets the common limit.
-            int max = 0;
             CardData.CardObj card = _cardData.cards[ci];
-            switch (card.rarity) {
-                default:
-                case CardData.CardRarity.common:
-                    max = 5;
-                    break;
-                case CardData.CardRarity.uncommon:
-                    max = 3;
-                    break;
-                case CardData.CardRarity.rare:
-                case CardData.CardRarity.legendary:
-                    max = 1;
-                    break;
-            }
+            int max = MaxCopies(card.rarity);
 
             bool valid = true;
 
@@ -1017,21 +1019,8 @@ public class DraftEditorController : MonoBehaviour {
                         // at all, returns the card.
                         if (hit.collider.gameObject.name == "Drop Area") {
                             if (draggingLibraryCard) {
-                                int max = 0;
                                 CardData.CardObj card = _cardData.cards[_dragCard.cardID];
-                                switch (card.rarity) {
-                                    default:
-                                    case CardData.CardRarity.common:
-                                        max = 5;
-                                        break;
-                                    case CardData.CardRarity.uncommon:
-                                        max = 3;
-                                        break;
-                                    case CardData.CardRarity.rare:
-                                    case CardData.CardRarity.legendary:
-                                        max = 1;
-                                        break;
-                                }
+                                int max = MaxCopies(card.rarity);
 
                                 bool valid = true;
 

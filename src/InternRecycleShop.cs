@@ -2,8 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The recycle shop: the library's copies above the Deck Editor's limits (5 of a common card, 3 of
-/// an uncommon, 1 of a rare or legendary) leave it for Price gold each.
+/// The recycle shop: the library's copies above the Deck Editor's limits per card
+/// (DraftEditorController.MaxCopies) leave it for Price gold each.
 /// </summary>
 public class InternRecycleShop : Conversation
 {
@@ -16,9 +16,7 @@ public class InternRecycleShop : Conversation
 		int total = 0;
 		foreach (Library.Entry entry in Library.Copy())
 		{
-			CardData.CardRarity rarity = cards[entry.ID].rarity;
-			int max = rarity == CardData.CardRarity.uncommon ? 3 : rarity == CardData.CardRarity.rare || rarity == CardData.CardRarity.legendary ? 1 : 5;
-			surplus[entry.ID] = System.Math.Max(0, entry.Amount - max);
+			surplus[entry.ID] = System.Math.Max(0, entry.Amount - DraftEditorController.MaxCopies(cards[entry.ID].rarity));
 			total += surplus[entry.ID];
 		}
 
