@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// No save here; the state set below is written only when BookwormWin2 saves.
+/// Saves the state set below before the prize; BookwormWin2 completes it.
 /// </summary>
 public class BookwormWin : Conversation
 {	
@@ -22,6 +22,7 @@ public class BookwormWin : Conversation
 		Quest["CardGodBookworm"] = 1;
 		Quest["ResultBookworm"] = 2;
 
+		Save();
 		Single(186);
 	}
 }

@@ -13,6 +13,7 @@ public class CybermasterWin : Conversation
         // 100.
         Quest["LegendaryScienceLab"] = 7;
         Quest["ResultCybermaster"] = 2;
+        Save();
         Legendary(5);
     }
 }

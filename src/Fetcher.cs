@@ -168,6 +168,13 @@ public class Fetcher : MonoBehaviour
 					flag = false;
 					continue;
 				}
+				else if (c == '{')
+				{
+					stringBuilder.Append('{');
+					stringBuilder.Append(text2);
+					text2 = string.Empty;
+					continue;
+				}
 				text2 += c;
 			}
 			if (flag)

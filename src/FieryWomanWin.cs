@@ -12,6 +12,7 @@ public class FieryWomanWin : Conversation
         // 100.
         Quest["LegendaryHouseOnWheels"] = 9;
         Quest["ResultFieryWoman"] = 2;
+        Save();
         Legendary(4);
     }
 }

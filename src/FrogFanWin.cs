@@ -30,7 +30,7 @@ public class FrogFanWin : Conversation
 		Quest["CardGodFrogFan"] = (int)EQuest.Available;
 		Quest["ResultFrogFan"] = (int)EResult.Win;
 		
-		// No Save here, so the win state persists only when a later conversation saves.
+		Save();
 		Single((int)EAchievement.Win_FrogFan);
 	}
 }

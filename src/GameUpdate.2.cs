@@ -178,6 +178,7 @@ public partial class GameUpdate : MonoBehaviour
 		// check if we need a draft deck (as good as we can make it with no planning)
 		if(!Hotseat && Players==1 && !Tutorial && Draft && LastWinner<0)
 		{
+			countCards=0;
 			AiDraftDeck=string.Empty;
 			// strategy for draft will be to take cards based on arbitrary score system (not based on player deck)
 			int[] newCard = new int[100]; // holds the ids in a playout (the last possible card)
@@ -296,7 +297,7 @@ public partial class GameUpdate : MonoBehaviour
 				// wins.
 				best=-100;
 				rnd=0;
-				for(int j=0;j<100;j++)
+				for(int j=0;j<90;j++)
 				{
 					// Picked cards are marked by adding 10000 to their id, and this check skips
 					// them as candidates.
@@ -546,6 +547,8 @@ public partial class GameUpdate : MonoBehaviour
 					newCard[rnd]=newCard[rnd]+10000;
 				}
 			}
+			// mix up the deck
+			shuffleDeck(1);
 		}
 
 		// reuse the CPU draft deck from the previous round
@@ -645,6 +648,7 @@ public partial class GameUpdate : MonoBehaviour
 			// special, fake deck for tutorial
 			for(int j=0;j<2;j++)
 			{
+				countCards=0;
 				// Both tutorial decks hold 40 copies of the same card, so every draw is the same.
 				for(int i=0;i<40;i++)
 				{			

@@ -444,13 +444,13 @@ public partial class GameUpdate : MonoBehaviour
 					}
 				}
 
-				// A click on a deck sets the other player's health to 0.
-				if ((Input.GetMouseButton(0))&&(hit.item.collider.gameObject.name=="Deck0")&&(!holdingCard)&&(!focused)&&(!cardLock))
+				// In the editor, a click on a deck sets the other player's health to 0.
+				if ((Application.isEditor)&&(Input.GetMouseButton(0))&&(hit.item.collider.gameObject.name=="Deck0")&&(!holdingCard)&&(!focused)&&(!cardLock))
 				{
 					player[1].health=0;
 				}
 
-				if ((Input.GetMouseButton(0))&&(hit.item.collider.gameObject.name=="Deck1")&&(!holdingCard)&&(!focused)&&(!cardLock))
+				if ((Application.isEditor)&&(Input.GetMouseButton(0))&&(hit.item.collider.gameObject.name=="Deck1")&&(!holdingCard)&&(!focused)&&(!cardLock))
 				{
 					player[0].health=0;
 				}
@@ -2035,6 +2035,7 @@ public partial class GameUpdate : MonoBehaviour
 				if (chosenHandCard==null)
 				{
 					Debug.Log("NO CARD CHOSEN");
+					chosenHandCard=activeCardList.FirstOrDefault(card => (card.owner==playerTurn)&&(card.location==Card.CardLocation.hand));
 				}
 
 				// The chosen card goes straight onto the board and into focus so the human can see
@@ -2063,8 +2064,7 @@ public partial class GameUpdate : MonoBehaviour
 				}
 				else
 				{
-					// This fallback runs when the chosen slot is taken or no card was chosen. In
-					// the second case chosenHandCard is null when it is used here.
+					// This fallback runs when the chosen slot is taken.
 					for (int i=0; i<9; i++)
 					{
 						if (boardCard[playerTurn,i]==null)

@@ -259,6 +259,7 @@ public partial class GameUpdate : MonoBehaviour {
                             if (allowedCardStatus==3 && boardCard[b,i].rotated) {allowCard=true;}
                             if (allowedCardStatus==4 && boardCard[b,i].cardID==allowedX) {allowCard=true;}
                             if (allowedCardStatus==5 && doesConnect(boardCard[actionPlayer,actionSource],actionSource,boardCard[b,i],i,false)>-1) {allowCard=true;}
+                            if (cardDatabase.cards[boardCard[b,i].cardID].invincible && boardCard[b,i].owner!=actionPlayer) {allowCard=false;}
                             if (cardDatabase.cards[boardCard[b,i].cardID].disableImmune && savedActionType==1) {allowCard=false;}
                             if (cardDatabase.cards[boardCard[b,i].cardID].removeImmune && savedActionType==4) {allowCard=false;}
                             if (cardDatabase.cards[boardCard[b,i].cardID].rotateImmune && savedActionType==5) {allowCard=false;}
@@ -271,7 +272,7 @@ public partial class GameUpdate : MonoBehaviour {
                         }
                     }
                 }
-                if (allowedCards==3) {
+                if (allowedCards==3 && b==0) {
                     allowCard=false;
                     if (allowedCardStatus==0 && !boardCard[actionPlayer,actionSource].disabled) {allowCard=true;}
                     if (allowedCardStatus==1 && boardCard[actionPlayer,actionSource].disabled) {allowCard=true;}

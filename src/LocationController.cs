@@ -301,9 +301,10 @@ public class LocationController : MonoBehaviour
                     // Reads the digit after "Function Icon " (14 characters): "Function Icon 2"
                     // gives action index 1.
                     var delta = int.Parse(hit.collider.gameObject.name.Substring(14, 1)) - 1;
-                    // Indexes with dropDown, so this assumes an action icon is only hit while a
-                    // slot is dropped down; -1 would be out of range.
-                    if (actionCallbacks[dropDown, delta] != null)
+                    // Only the open slot's icons act; those of a slot that was just closed or
+                    // switched away from are still sliding back and do nothing.
+                    var slot = int.Parse(hit.collider.transform.parent.name.Substring(15, 1)) - 1;
+                    if (slot == dropDown && actionCallbacks[dropDown, delta] != null)
                     {
                         var id = icons[dropDown].Actions[delta].Icon;
 

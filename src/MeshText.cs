@@ -183,7 +183,7 @@ public class MeshText : MonoBehaviour
 								if (x[j] == ' ')
 								{
 									x[j] = '|';
-									i = j + 1;
+									i = j;
 									break;
 								}
 								
@@ -211,8 +211,12 @@ public class MeshText : MonoBehaviour
 		var max = string.Concat(text.Split(new char[]{' ', '|'}, System.StringSplitOptions.RemoveEmptyEntries)).Length;
 		max = (int)(max * part);
 
-		// Returning here leaves the previous mesh in place.
-		if (max <= 0) return;
+		// With no glyph to draw, the previous text is hidden too.
+		if (max <= 0)
+		{
+			this.meshFilter.renderer.enabled = false;
+			return;
+		}
 
 		var quads = new MeshTextQuad[max];
 

@@ -88,5 +88,6 @@ public class MultifariousMammalWin : Conversation {
 				}
 			}
 		}
+		Save();
 	}
 }

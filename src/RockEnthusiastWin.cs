@@ -116,5 +116,6 @@ public class RockEnthusiastWin : Conversation
                 }
             }
         }
+        Save();
     }
 }

@@ -5,7 +5,7 @@ public class SmugFalconerWin : Conversation
 {
 	/// <summary>
 	/// Makes the card-god follow-up available and sets the result to Win; the achievement is
-	/// granted but nothing is saved here.
+	/// granted and the state is saved.
 	/// </summary>
 	public override IEnumerator Proceed()
 	{
@@ -21,6 +21,7 @@ public class SmugFalconerWin : Conversation
 		Quest["CardGodSmugFalconer"] = (int)EQuest.Available;
 		Quest["ResultSmugFalconer"] = (int)EResult.Win;
 		
+		Save();
 		Single((int)EAchievement.Win_SmugFalconer);
 	}
 }

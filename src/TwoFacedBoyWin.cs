@@ -15,6 +15,7 @@ public class TwoFacedBoyWin : Conversation
         // requires, so the achievement cannot fire from this scene.
         Quest["CardGodTwoFacedBoy"] = 1;
         Quest["ResultTwoFacedBoy"] = 2;
+        Save();
         // Runs last, after both flags are written, so the next scene already sees them.
         Single( 185 );
     }

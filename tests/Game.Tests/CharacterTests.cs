@@ -45,6 +45,7 @@ public class CharacterTests
 		// A win or lose conversation that an earlier match left is dropped.
 		Room.AutoConversation = null;
 		Host.Start("--data", NewSave("Tutorial: 4\n"), "--scene", "HunkBump");
+		Assert.Contains("frame Location/Character Icon 3/Character Icon: " + (int)ECharacter.MysteriousHunk, Host.Run("look"));
 		Host.Run("click " + Bouncer + "Character Icon");
 		Host.Run("click " + Bouncer + "Function Icon 1");
 		Assert.Contains("Text: Bouncer idle0", Line());

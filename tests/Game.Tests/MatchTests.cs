@@ -32,14 +32,14 @@ public class MatchTests
 	}
 
 	// A story match against BATTLE as Conversation.Battle and Deck Select set it up; the start of the first turn.
-	private static GameUpdate NewMatch(bool tutorial = false)
+	private static GameUpdate NewMatch(bool tutorial = false, string battle = "BookwormBattle")
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "match-" + Path.GetRandomFileName());
 		Directory.CreateDirectory(dir);
 		// Battle speed 100: the game runs at twice the speed and the computer's moves are shown briefly.
 		File.WriteAllText(Path.Combine(dir, "Profile.txt"), "BattleSpeed: 100\n");
 		GameUpdate.PlayerDeck = tutorial ? null : Deck;
-		GameUpdate.BattleID = "BookwormBattle";
+		GameUpdate.BattleID = battle;
 		GameUpdate.WinConversation = "BookwormWin";
 		GameUpdate.LoseConversation = "BookwormLose";
 		GameUpdate.Tutorial = tutorial;
@@ -166,8 +166,11 @@ public class MatchTests
 		}
 		Host.Run("click Draft Editor/Map");
 		Host.Run("wait 60");
-		// The computer drafted its own deck from the whole table.
-		Assert.InRange(GameUpdate.AiDraftDeck.Split(',').Count(id => id != ""), 25, 40);
+		// The computer drafted its own deck from the whole table and shuffled it: no card keeps its place in the pick order.
+		int drafted = GameUpdate.AiDraftDeck.Split(',').Count(id => id != "");
+		Assert.InRange(drafted, 25, 40);
+		Assert.Equal(drafted, Game.player[1].deckMax);
+		Assert.All(Cards(Game, 1, Card.CardLocation.deck), card => Assert.True(card.locationPlacement >= 10));
 		for (int i = 0; i < 600 && Application.loadedLevelName == "Match"; i++)
 		{
 			Host.Run("wait 30");
@@ -201,6 +204,7 @@ public class MatchTests
 	public void TheTutorialRunsItsPagesToTheEnd()
 	{
 		GameUpdate game = NewMatch(true);
+		Assert.Equal(40, game.player[1].deckMax);
 		int page = 0;
 		string seen = "";
 		for (int i = 0; i < 300 && Application.loadedLevelName == "Match"; i++)
@@ -252,6 +256,15 @@ public class MatchTests
 		Assert.Equal(6, Call(game, "doesConnect", a, 3, b, 4, false));
 		b.disabled = b.fullyDead = true;
 		Assert.Equal(-1, Call(game, "doesConnect", a, 3, b, 4, false));
+	}
+
+	[Fact]
+	public void ATextTypedOnFromNothingHidesTheTextBefore()
+	{
+		MeshText text = NewMatch().healthText[0];
+		Assert.True(text.MeshFilter.renderer.enabled);
+		text.Write("12", 0f);
+		Assert.False(text.MeshFilter.renderer.enabled);
 	}
 
 	[Fact]
@@ -346,11 +359,20 @@ public class MatchTests
 		Assert.Equal("Map", Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void TheComputerPlacesACardOnItsTurn()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void TheComputerPlacesACardOnItsTurn(bool everyCardScoresLow)
 	{
-		GameUpdate game = NewMatch();
+		// Eerie Tycoon's computer avoids cards that hurt itself; the Bookworm's does not look.
+		GameUpdate game = NewMatch(false, everyCardScoresLow ? "EerieTycoonBattle" : "BookwormBattle");
 		WaitForPlacement(game, 0);
+		if (everyCardScoresLow)
+		{
+			// Card 21 takes a point of health from its owner when placed: at 1 health no such card is chosen.
+			foreach (Card card in Cards(game, 1, Card.CardLocation.hand).Concat(Cards(game, 1, Card.CardLocation.deck))) card.SetCard(21);
+			game.player[1].health = 1;
+		}
 		Place(game, 9, 4);
 		for (int i = 0; i < 100 && Get<int>(game, "playerTurn") == 0; i++) Host.Frames(1);
 		int before = Cards(game, 1, Card.CardLocation.board).Length;
@@ -359,6 +381,18 @@ public class MatchTests
 		Card[] board = Cards(game, 1, Card.CardLocation.board);
 		Assert.Equal(before + 1, board.Length);
 		Assert.All(board, card => Assert.False(card.hidden));
+	}
+
+	[Fact]
+	public void ARandomTargetIsNeverTheOpponentsInvincibleCard()
+	{
+		GameUpdate game = NewMatch();
+		Card[,] board = Get<Card[,]>(game, "boardCard");
+		int slot = Enumerable.Range(0, 9).First(i => board[1, i] == null);
+		// Card 154 is invincible: an attack of player 0 on a random card of the opponent's passes it over.
+		Place(game, 154, slot, 1);
+		Call(game, "playerAction", -1, 1, 2, 0, true, 0, 0, 1, 1);
+		Assert.DoesNotContain(10 + slot, Get<int[]>(game, "randomTargets"));
 	}
 
 	[Fact]

@@ -288,12 +288,16 @@ public class ScreensTests
 		Host.Run("click Booster");
 		WaitFor("HunkBump");
 		Assert.Contains("text Conversation/Text: MultifariousMammal win0", Host.Run("look"));
+		// The win is saved once its lines are confirmed.
+		for (int i = 0; i < 20 && Room.IsInConversation; i++) { Host.Run("key Escape"); Host.Run("wait 40"); }
+		Assert.Contains("ResultMultifariousMammal: 2", File.ReadAllText(Path.Combine(dir, "Quests.txt")));
 	}
 
 	[Theory]
 	[InlineData("Mall", "BookwormWin", "", "text Booster/Card 1: Card 186 ")]
 	[InlineData("School2", "SmallBossWin", "LegendarySchool: 4\n", "text Booster/Card 1: Card 20 ")]
 	[InlineData("TheBigChest2", "MysteriousLadyWin", "", "text Booster/Text: The End|Thank you for playing!")]
+	[InlineData("TheCave", "SmugFalconerWin", "", "text Booster/Card 1: Card 188 ")]
 	public void SingleLegendaryAndCreditsReturnToTheSameScene(string scene, string conversation, string quests, string shown)
 	{
 		string dir = NewSave();
@@ -308,6 +312,8 @@ public class ScreensTests
 		}
 		WaitFor("Booster");
 		Assert.Contains(shown, Host.Run("look"));
+		// The win is saved before the prize, where a player may quit.
+		Assert.Matches(@"Result\w+: 2", File.ReadAllText(Path.Combine(dir, "Quests.txt")));
 		Host.Run("click Booster");
 		WaitFor(scene);
 	}
