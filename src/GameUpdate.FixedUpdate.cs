@@ -84,9 +84,9 @@ public partial class GameUpdate : MonoBehaviour
 				if ((CoinFlip.animations[CoinFlip.anim].frames[CoinFlip.frame]==0)||(CoinFlip.animations[CoinFlip.anim].frames[CoinFlip.frame]==11))
 				{
 					CoinFlip.Stop();
-					ParticleSystem gameObject=UnityEngine.Object.Instantiate(miscFx[1],CoinFlip.transform.position,Quaternion.identity) as ParticleSystem;
-					gameObject.transform.Translate(0f,0f,-1.1f);
-					Destroy(gameObject.gameObject,2f);
+					ParticleSystem fx=UnityEngine.Object.Instantiate(miscFx[1],CoinFlip.transform.position,Quaternion.identity) as ParticleSystem;
+					fx.transform.Translate(0f,0f,-1.1f);
+					Destroy(fx.gameObject,2f);
 					spinSound.Stop();
 					Sounds.Play("Gameplay_Coin_Lock_After_Spin",false,1f,0f);
 
