@@ -869,16 +869,16 @@ public partial class GameUpdate : MonoBehaviour
 					}
 				}
 
-				GameObject gameObject0=Instantiate(blankCard,cards.transform.position,Quaternion.identity) as GameObject;
-				gameObject0.transform.parent=cards.transform;
-				Card newCard=gameObject0.GetComponent<Card>();
+				GameObject cardHolder=Instantiate(blankCard,cards.transform.position,Quaternion.identity) as GameObject;
+				cardHolder.transform.parent=cards.transform;
+				Card newCard=cardHolder.GetComponent<Card>();
 
 				if (newCard!=null)
 				{
 					newCard.owner=0;
-					gameObject0.transform.position=deckAnchor[newCard.owner].transform.position;
-					gameObject0.transform.Translate(0f,0f,1f);
-					gameObject0.transform.localScale=new Vector3(0.4f,0.4f,1f);
+					cardHolder.transform.position=deckAnchor[newCard.owner].transform.position;
+					cardHolder.transform.Translate(0f,0f,1f);
+					cardHolder.transform.localScale=new Vector3(0.4f,0.4f,1f);
 					newCard.cardDatabase=cardDatabase;
 					// SetCard comes before DisableCard so that the card is disabled with its card
 					// data already set.
