@@ -1082,16 +1082,16 @@ public partial class GameUpdate : MonoBehaviour
 				// Hand slots are compacted here: a card that clashes with another card's slot
 				// moves up by one, and a card with no neighbour just below it moves down by one.
 				// Over a few ticks this gives slots 0..handSize-1 with no gaps.
-				foreach (var card2 in cardList.Select((item,index) => new {item,index}))
+				foreach (var otherCard in cardList.Select((item,index) => new {item,index}))
 				{
-					if ((card.item!=card2.item)&&(card2.item.owner==card.item.owner)&&(card2.item.location==Card.CardLocation.hand))
+					if ((card.item!=otherCard.item)&&(otherCard.item.owner==card.item.owner)&&(otherCard.item.location==Card.CardLocation.hand))
 					{
-						if (card2.item.locationPlacement==card.item.locationPlacement)
+						if (otherCard.item.locationPlacement==card.item.locationPlacement)
 						{
 							card.item.locationPlacement=card.item.locationPlacement+1;
 						}
 
-						if (card2.item.locationPlacement==card.item.locationPlacement-1)
+						if (otherCard.item.locationPlacement==card.item.locationPlacement-1)
 						{
 							sortDown=false;
 						}
