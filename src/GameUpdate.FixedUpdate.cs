@@ -1324,29 +1324,29 @@ public partial class GameUpdate : MonoBehaviour
 									// Every non-dumb AI scales its penalty with the number of
 									// arrows this slot would waste: 1→-5, 2→-10, 3→-20, 4→-30, 5
 									// or more→-40.
-									int wasteCheck=uselessArrows(activeFocusCard.item,i,false);
+									int wastedArrows=uselessArrows(activeFocusCard.item,i,false);
 
-									if (wasteCheck==1)
+									if (wastedArrows==1)
 									{
 										tempSlotPrio=tempSlotPrio-5;
 									}
 
-									if (wasteCheck==2)
+									if (wastedArrows==2)
 									{
 										tempSlotPrio=tempSlotPrio-10;
 									}
 
-									if (wasteCheck==3)
+									if (wastedArrows==3)
 									{
 										tempSlotPrio=tempSlotPrio-20;
 									}
 
-									if (wasteCheck==4)
+									if (wastedArrows==4)
 									{
 										tempSlotPrio=tempSlotPrio-30;
 									}
 
-									if (wasteCheck>4)
+									if (wastedArrows>4)
 									{
 										tempSlotPrio=tempSlotPrio-40;
 									}
