@@ -1252,7 +1252,7 @@ public partial class GameUpdate : MonoBehaviour
 													tempSlotPrio=tempSlotPrio-5;
 												}
 
-												if ((cardDatabase.cards[boardCard[playerTurn,ii].cardID].type==0)&&(cardDatabase.cards[activeFocusCard.item.cardID].arrowSet.Count()<3))
+												if ((cardDatabase.cards[boardCard[playerTurn,ii].cardID].type==CardData.CardType.none)&&(cardDatabase.cards[activeFocusCard.item.cardID].arrowSet.Count()<3))
 												{
 													tempSlotPrio=tempSlotPrio-8;
 												}
@@ -1307,9 +1307,9 @@ public partial class GameUpdate : MonoBehaviour
 									}
 								}
 
-								// A single-type card (type2 of 0) that would be a dead end here
+								// A single-type card (type2 of none) that would be a dead end here
 								// loses 30, and so does any card with no free arrows left here.
-								if ((cardDatabase.cards[activeFocusCard.item.cardID].type2==0)&&(deadEnd(activeFocusCard.item,i,true)))
+								if ((cardDatabase.cards[activeFocusCard.item.cardID].type2==CardData.CardType.none)&&(deadEnd(activeFocusCard.item,i,true)))
 								{
 									tempSlotPrio=tempSlotPrio-30;
 								}
