@@ -1491,8 +1491,8 @@ public partial class GameUpdate : MonoBehaviour
 						}
 
 						// Cards whose effect hurts their own player are avoided as health nears
-						// zero. Example: health 3, power 2 → -2 and -5 (3-2 < 4 and < 2 are false…
-						// 1 < 2 is true) for -7, plus another -5 on place activation. Example:
+						// zero. Example: health 3, power 2 leaves 1, which is under 4 and 2 but not 1,
+						// for -2-5 = -7, plus another -5 on place activation. Example:
 						// health 2, power 2 gives -2-5-10-5-100 = -122.
 						if ((battleDatabase.battle[battleID].ai!=BattleData.AiType.dumb)&&(cardDatabase.cards[activeFocusCard.item.cardID].effect==CardData.CardEffect.atk)&&(cardDatabase.cards[activeFocusCard.item.cardID].target==CardData.CardTarget.ownPlayer))
 						{
