@@ -3059,10 +3059,10 @@ public partial class GameUpdate : MonoBehaviour
 				// in focus. Setting stateDone and placeEffectProcessed lets state 2 end.
 				if ((card.item.location==Card.CardLocation.board)&&(!card.item.isMoving)&&(!card.item.placeEffectUsed)&&(!card.item.isFocus))
 				{
-					ParticleSystem gameObject=UnityEngine.Object.Instantiate(card.item.placeFx,card.item.transform.position,Quaternion.identity) as ParticleSystem;
-					gameObject.transform.parent=card.item.transform;
-					gameObject.transform.Translate(0f,0f,-1f);
-					Destroy(gameObject.gameObject,1f);
+					ParticleSystem fx=UnityEngine.Object.Instantiate(card.item.placeFx,card.item.transform.position,Quaternion.identity) as ParticleSystem;
+					fx.transform.parent=card.item.transform;
+					fx.transform.Translate(0f,0f,-1f);
+					Destroy(fx.gameObject,1f);
 					card.item.placeEffectUsed=true;
 					card.item.connectionSparkleCheck=5;
 
@@ -3802,9 +3802,9 @@ public partial class GameUpdate : MonoBehaviour
 							// from missing cards as slots are cleared.
 							if (!boardCard[savedActionPlayer,i].comboStay)
 							{
-								ParticleSystem gameObject=UnityEngine.Object.Instantiate(boardCard[savedActionPlayer,i].comboFx[chosenComboType],boardCard[savedActionPlayer,i].transform.position,Quaternion.identity) as ParticleSystem;
-								gameObject.transform.Translate(0f,0f,-1.1f);
-								Destroy(gameObject.gameObject,1f);
+								ParticleSystem fx=UnityEngine.Object.Instantiate(boardCard[savedActionPlayer,i].comboFx[chosenComboType],boardCard[savedActionPlayer,i].transform.position,Quaternion.identity) as ParticleSystem;
+								fx.transform.Translate(0f,0f,-1.1f);
+								Destroy(fx.gameObject,1f);
 								boardCard[savedActionPlayer,i].waitGrave=true;
 
 								if (firstComboCard)
@@ -4193,20 +4193,20 @@ public partial class GameUpdate : MonoBehaviour
 					// holds resolution until it lands.
 					if ((boardCard[savedActionPlayer,savedActionSource]!=null)&&(cardDatabase.cards[boardCard[savedActionPlayer,savedActionSource].cardID].effect==CardData.CardEffect.discard))
 					{
-						Projectile gameObject=UnityEngine.Object.Instantiate(boardCard[savedActionPlayer,savedActionSource].commonProjectiles[3],boardCard[savedActionPlayer,savedActionSource].transform.position,Quaternion.identity) as Projectile;
-						gameObject.master=this;
-						gameObject.tutorial=false;
+						Projectile projectile=UnityEngine.Object.Instantiate(boardCard[savedActionPlayer,savedActionSource].commonProjectiles[3],boardCard[savedActionPlayer,savedActionSource].transform.position,Quaternion.identity) as Projectile;
+						projectile.master=this;
+						projectile.tutorial=false;
 
 						if (Tutorial)
 						{
-							gameObject.tutorial=true;
+							projectile.tutorial=true;
 						}
 
-						gameObject.transform.parent=transform;
-						gameObject.targetPlayer=selectedPlayer;
-						gameObject.targetPos=deckText[gameObject.targetPlayer].transform.position;
-						gameObject.hitArgument=cardDatabase.cards[boardCard[savedActionPlayer,savedActionSource].cardID].effectPower;
-						gameObject.onHit=Projectile.HitType.discard;
+						projectile.transform.parent=transform;
+						projectile.targetPlayer=selectedPlayer;
+						projectile.targetPos=deckText[projectile.targetPlayer].transform.position;
+						projectile.hitArgument=cardDatabase.cards[boardCard[savedActionPlayer,savedActionSource].cardID].effectPower;
+						projectile.onHit=Projectile.HitType.discard;
 						Sounds.Play("Gameplay_Attack_Projectile_Shoots",1f,0.25f,true);
 						wait=100;
 					}
