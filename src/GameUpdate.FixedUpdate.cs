@@ -4147,7 +4147,7 @@ public partial class GameUpdate : MonoBehaviour
 
 					if ((boardCard[savedActionPlayer,savedActionSource]!=null)&&(cardDatabase.cards[boardCard[savedActionPlayer,savedActionSource].cardID].effect==CardData.CardEffect.rotateAll))
 					{
-						bool soundOne=false;
+						bool soundPlayed=false;
 
 						if (cardDatabase.cards[boardCard[savedActionPlayer,savedActionSource].cardID].target!=CardData.CardTarget.anyPlayer)
 						{
@@ -4158,10 +4158,10 @@ public partial class GameUpdate : MonoBehaviour
 									boardCard[selectedPlayer,i].rotated=!boardCard[selectedPlayer,i].rotated;
 									boardCard[selectedPlayer,i].connectionSparkleCheck=10;
 
-									if (!soundOne)
+									if (!soundPlayed)
 									{
 										Sounds.Play("Gameplay_Card_Moving",1f,0f,true);
-										soundOne=true;
+										soundPlayed=true;
 									}
 								}
 							}
@@ -4178,10 +4178,10 @@ public partial class GameUpdate : MonoBehaviour
 										boardCard[ii,i].rotated=!boardCard[ii,i].rotated;
 										boardCard[ii,i].connectionSparkleCheck=10;
 
-										if (!soundOne)
+										if (!soundPlayed)
 										{
 											Sounds.Play("Gameplay_Card_Moving",1f,0f,true);
-											soundOne=true;
+											soundPlayed=true;
 										}
 									}
 								}
