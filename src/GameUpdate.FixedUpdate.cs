@@ -2957,15 +2957,15 @@ public partial class GameUpdate : MonoBehaviour
 
 				targetPos.Set(0f,0f,0f);
 
-				// Location 0 is treated like the grave here: the card goes to its owner's deck
+				// A deck card is treated like a grave card here: it goes to its owner's deck
 				// anchor and is hidden.
-				if ((card.item.location!=0)&&(card.item.location!=Card.CardLocation.hand))
+				if ((card.item.location!=Card.CardLocation.deck)&&(card.item.location!=Card.CardLocation.hand))
 				{
 					card.item.hitbox.center=new Vector3(0f,0f,0f);
 					card.item.hitbox.size=new Vector3(3.5f,4.8f,0.2f);
 				}
 
-				if ((card.item.location==0)||(card.item.location==Card.CardLocation.grave))
+				if ((card.item.location==Card.CardLocation.deck)||(card.item.location==Card.CardLocation.grave))
 				{
 					targetPos=deckAnchor[card.item.owner].transform.position;
 					card.item.hidden=true;
@@ -3048,7 +3048,7 @@ public partial class GameUpdate : MonoBehaviour
 
 				if (!card.item.isMoving)
 				{
-					if ((card.item.location==0)||(card.item.location==Card.CardLocation.grave))
+					if ((card.item.location==Card.CardLocation.deck)||(card.item.location==Card.CardLocation.grave))
 					{
 						card.item.stopMoving=true;
 						card.item.gameObject.SetActive(false);
@@ -3116,7 +3116,7 @@ public partial class GameUpdate : MonoBehaviour
 					zSort=zSort-5f;
 				}
 
-				if (card.item.location==0)
+				if (card.item.location==Card.CardLocation.deck)
 				{
 					zSort=zSort+20f;
 				}
@@ -3467,14 +3467,14 @@ public partial class GameUpdate : MonoBehaviour
 		    {
 				if ((boardCard[playerTurn,i]!=null)&&(IsCombo(playerTurn,i)>-1))
 				{
-					// Each card adds one symbol per non-zero type field, so two-symbol cards count
+					// Each card adds one symbol per type field other than none, so two-symbol cards count
 					// double. This is why two of them make a 3+ symbol combo.
-					if (cardDatabase.cards[boardCard[playerTurn,i].cardID].type!=0)
+					if (cardDatabase.cards[boardCard[playerTurn,i].cardID].type!=CardData.CardType.none)
 					{
 						comboSize[playerTurn,IsCombo(playerTurn,i)]=comboSize[playerTurn,IsCombo(playerTurn,i)]+1;
 					}
 
-					if (cardDatabase.cards[boardCard[playerTurn,i].cardID].type2!=0)
+					if (cardDatabase.cards[boardCard[playerTurn,i].cardID].type2!=CardData.CardType.none)
 					{
 						comboSize[playerTurn,IsCombo(playerTurn,i)]=comboSize[playerTurn,IsCombo(playerTurn,i)]+1;
 					}
