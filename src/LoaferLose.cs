@@ -7,7 +7,7 @@ public class LoaferLose : Conversation
 		Set("Loafer_lose0", PlayerAction.Ok, "Loafer");
 		yield return null;
 
-		Quest["ResultLoafer"] = 1;
+		Quest["ResultLoafer"] = (int)EResult.Lose;
 		Quest["LossesLoaferBooster"]++;
 
 		Save();

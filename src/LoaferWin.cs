@@ -7,7 +7,7 @@ public class LoaferWin : Conversation
 		Set("Loafer_win0", PlayerAction.Ok, "Loafer");
 		yield return null;
 
-		Quest["ResultLoafer"] = 2;
+		Quest["ResultLoafer"] = (int)EResult.Win;
 
 		Save();
 	}

@@ -7,7 +7,7 @@ public class MagicalFoxLose : Conversation
 		Set("MagicalFox_lose0", PlayerAction.Ok, "MagicalFox");
 		yield return null;
 
-		Quest["ResultMagicalFox"] = 1;
+		Quest["ResultMagicalFox"] = (int)EResult.Lose;
 		Quest["LossesMagicalFox"]++;
 
 		Save();

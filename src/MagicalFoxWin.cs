@@ -10,7 +10,7 @@ public class MagicalFoxWin : Conversation
 		Set("MagicalFox_win0", PlayerAction.Ok, "MagicalFox");
 		yield return null;
 
-		Quest["ResultMagicalFox"] = 2;
+		Quest["ResultMagicalFox"] = (int)EResult.Win;
 		Quest["LegendaryTheCave"] = 3;
 
 		Save();

@@ -12,7 +12,7 @@ public class MultifariousMammalLose : Conversation {
 		yield return null;
 		Set("MultifariousMammal_lose1",PlayerAction.Ok,"MultifariousMammal",0);
 		yield return null;
-		Quest["ResultMultifariousMammal"] = 1;
+		Quest["ResultMultifariousMammal"] = (int)EResult.Lose;
 		Quest["LossesMultifariousMammal"]++;
 		Save();
 	}

@@ -12,7 +12,7 @@ public class MultifariousMammalWin : Conversation {
 		yield return null;
 		Set("MultifariousMammal_win1",PlayerAction.Ok,"MultifariousMammal",1);
 		yield return null;
-		Quest["ResultMultifariousMammal"] = 2;
+		Quest["ResultMultifariousMammal"] = (int)EResult.Win;
 		// Date 0 guards this so the scene plays only once, because every path through it sets Date
 		// to a nonzero value.
 		if (Quest["ResultRockEnthusiast"] == 2 && Quest["ResultMultifariousMammal"] == 2 && Quest["Date"] == 0) {

@@ -7,7 +7,7 @@ public class MysteriousLadyLose : Conversation
 		Set("MysteriousLady_lose0", PlayerAction.Ok, "MysteriousLady");
 		yield return null;
 
-		Quest["ResultMysteriousLady"] = 1;
+		Quest["ResultMysteriousLady"] = (int)EResult.Lose;
 		Quest["LossesMysteriousLady"]++;
 
 		Save();

@@ -80,7 +80,7 @@ public class MysteriousLadyWin : Conversation
 		yield return null;
 
 		Profile.Variables ["UnlockedBoard15"] = 100;
-		Quest["ResultMysteriousLady"] = 2;
+		Quest["ResultMysteriousLady"] = (int)EResult.Win;
 
 		// Final 6 is the highest stage any of these scenes set; TheCardKingIdle reads anything
 		// above 5 as its third set of lines.

@@ -12,7 +12,7 @@ public class RockEnthusiastLose : Conversation
         Set("RockEnthusiast_lose0", PlayerAction.Ok, "RockEnthusiast", 1);
         yield return null;
 
-        Quest["ResultRockEnthusiast"] = 1;
+        Quest["ResultRockEnthusiast"] = (int)EResult.Lose;
         Quest["LossesRockEnthusiast"]++;
         Conversation.Save();
     }

@@ -15,7 +15,7 @@ public class RockEnthusiastWin : Conversation
 
         // Set before the check below, so that condition's ResultRockEnthusiast test always holds
         // here.
-        Quest["ResultRockEnthusiast"] = 2;
+        Quest["ResultRockEnthusiast"] = (int)EResult.Win;
 
         // Short reaction plays unless MultifariousMammal has also been beaten.
         if (Conversation.Quest["ResultMultifariousMammal"] != 2)

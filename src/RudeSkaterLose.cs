@@ -7,7 +7,7 @@ public class RudeSkaterLose : Conversation
 		Set("RudeSkater_lose0", PlayerAction.Ok, "RudeSkater");
 		yield return null;
 
-		Quest["ResultRudeSkater"] = 1;
+		Quest["ResultRudeSkater"] = (int)EResult.Lose;
 		Quest["LossesRudeSkater"]++;
 
 		Save();

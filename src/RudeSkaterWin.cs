@@ -10,7 +10,7 @@ public class RudeSkaterWin : Conversation
 		Set("RudeSkater_win0", PlayerAction.Ok, "RudeSkater");
 		yield return null;
 
-		Quest["ResultRudeSkater"] = 2;
+		Quest["ResultRudeSkater"] = (int)EResult.Win;
 
 		if (Quest["LegendaryTurnipCorp"] == 4)
 		{

@@ -7,7 +7,7 @@ public class SalarymanLose : Conversation
 		Set("Salaryman_lose0", PlayerAction.Ok, "Salaryman");
 		yield return null;
 
-		Quest["ResultSalaryman"] = 1;
+		Quest["ResultSalaryman"] = (int)EResult.Lose;
 		Quest["LossesSalaryman"]++;
 
 		Save();

@@ -10,7 +10,7 @@ public class SalarymanWin : Conversation
 		Set("Salaryman_win0", PlayerAction.Ok, "Salaryman");
 		yield return null;
 
-		Quest["ResultSalaryman"] = 2;
+		Quest["ResultSalaryman"] = (int)EResult.Win;
 
 		if (Quest["LegendaryScienceLab"] == 2)
 		{

@@ -7,7 +7,7 @@ public class ScientistLose : Conversation
 		Set("Scientist_lose0", PlayerAction.Ok, "Scientist");
 		yield return null;
 
-		Quest["ResultScientist"] = 1;
+		Quest["ResultScientist"] = (int)EResult.Lose;
 		Quest["LossesScientist"]++;
 
 		Save();

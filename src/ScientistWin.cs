@@ -10,7 +10,7 @@ public class ScientistWin : Conversation
 		Set("Scientist_win0", PlayerAction.Ok, "Scientist");
 		yield return null;
 
-		Quest["ResultScientist"] = 2;
+		Quest["ResultScientist"] = (int)EResult.Win;
 		Quest["LegendaryScienceLab"] = 5;
 		Quest["UnlockScienceLab2"] = 100;
 

@@ -14,7 +14,7 @@ public class SecurityGuardLose : Conversation
 		Set ("SecurityGuard_lose1", PlayerAction.Ok, "Self");
 		yield return null;
 
-		Quest["ResultSecurityGuard"] = 1;
+		Quest["ResultSecurityGuard"] = (int)EResult.Lose;
 		Quest["LossesSecurityGuard"] ++;
 
 		Save();

@@ -17,7 +17,7 @@ public class SecurityGuardWin : Conversation
 		Set ("SecurityGuard_win2", PlayerAction.Ok, "Self");
 		yield return null;
 
-		Quest["ResultSecurityGuard"] = 2;
+		Quest["ResultSecurityGuard"] = (int)EResult.Win;
 		Quest["Final"] = 3;
 
 		Quest["UnlockTheBigChest2"] = 100;

@@ -7,7 +7,7 @@ public class SmallBossLose : Conversation
 		Set("SmallBoss_lose0", PlayerAction.Ok, "SmallBoss");
 		yield return null;
 
-		Quest["ResultSmallBoss"] = 1;
+		Quest["ResultSmallBoss"] = (int)EResult.Lose;
 		Quest["LossesSmallBoss"]++;
 
 		Save();

@@ -9,7 +9,6 @@ public class SmallBossRematchWin : Conversation {
         Set( "SmallBoss_rematchwin1", PlayerAction.Ok, "SmallBoss", 1 );
         yield return null;
         
-        // 2 records the win.
-        Quest["ResultSmallBoss"] = 2;
+        Quest["ResultSmallBoss"] = (int)EResult.Win;
     }
 }

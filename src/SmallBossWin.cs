@@ -10,7 +10,7 @@ public class SmallBossWin : Conversation
 		Set("SmallBoss_win0", PlayerAction.Ok, "SmallBoss");
 		yield return null;
 
-		Quest["ResultSmallBoss"] = 2;
+		Quest["ResultSmallBoss"] = (int)EResult.Win;
 
 		// Only the story win at step 4 gives the legendary card; SmallBossWin2 plays at step 5.
 		if (Quest["LegendarySchool"] == 4)

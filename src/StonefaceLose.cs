@@ -7,7 +7,7 @@ public class StonefaceLose : Conversation
 		Set("Stoneface_lose0", PlayerAction.Ok, "Stoneface");
 		yield return null;
 
-		Quest["ResultStoneface"] = 1;
+		Quest["ResultStoneface"] = (int)EResult.Lose;
 		Quest["LossesStonefaceBooster"]++;
 
 		Save();

@@ -7,7 +7,7 @@ public class StonefaceWin : Conversation
 		Set("Stoneface_win0", PlayerAction.Ok, "Stoneface");
 		yield return null;
 
-		Quest["ResultStoneface"] = 2;
+		Quest["ResultStoneface"] = (int)EResult.Win;
 
 		Save();
 	}

@@ -7,7 +7,7 @@ public class SuitedTurnipLose : Conversation
 		Set("SuitedTurnip_lose0", PlayerAction.Ok, "SuitedTurnip");
 		yield return null;
 
-		Quest["ResultSuitedTurnip"] = 1;
+		Quest["ResultSuitedTurnip"] = (int)EResult.Lose;
 		Quest["LossesSuitedTurnip"]++;
 
 		Save();

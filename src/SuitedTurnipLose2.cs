@@ -7,7 +7,7 @@ public class SuitedTurnipLose2 : Conversation
 		Set("SuitedTurnip_loseb0", PlayerAction.Ok, "SuitedTurnip");
 		yield return null;
 
-		Quest["ResultSuitedTurnip"] = 1;
+		Quest["ResultSuitedTurnip"] = (int)EResult.Lose;
 		Quest["LossesSuitedTurnip2"]++;
 
 		Save();

@@ -10,7 +10,7 @@ public class SuitedTurnipWin : Conversation
 		Set("SuitedTurnip_win0", PlayerAction.Ok, "SuitedTurnip");
 		yield return null;
 
-		Quest["ResultSuitedTurnip"] = 2;
+		Quest["ResultSuitedTurnip"] = (int)EResult.Win;
 		Quest["LegendaryHunkBump"] = 4;
 
 		Save();

@@ -10,7 +10,7 @@ public class SuitedTurnipWin2 : Conversation
 		Set("SuitedTurnip_winb0", PlayerAction.Ok, "SuitedTurnip");
 		yield return null;
 
-		Quest["ResultSuitedTurnip"] = 2;
+		Quest["ResultSuitedTurnip"] = (int)EResult.Win;
 		Quest["LegendaryTurnipCorp"] = 3;
 		Quest["UnlockTurnipCorp2"] = 100;
 

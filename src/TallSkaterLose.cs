@@ -7,7 +7,7 @@ public class TallSkaterLose : Conversation
 		Set("TallSkater_lose0", PlayerAction.Ok, "TallSkater");
 		yield return null;
 
-		Quest["ResultTallSkater"] = 1;
+		Quest["ResultTallSkater"] = (int)EResult.Lose;
 		Quest["LossesTallSkaterBooster"]++;
 
 		Save();

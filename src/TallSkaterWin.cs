@@ -7,7 +7,7 @@ public class TallSkaterWin : Conversation
 		Set("TallSkater_win0", PlayerAction.Ok, "TallSkater");
 		yield return null;
 
-		Quest["ResultTallSkater"] = 2;
+		Quest["ResultTallSkater"] = (int)EResult.Win;
 
 		Save();
 	}

@@ -7,7 +7,7 @@ public class TheBiggestFanLosec : Conversation
 		Set("TheBiggestFan_losec0", PlayerAction.Ok, "TheBiggestFan");
 		yield return null;
 
-		Quest["ResultGreenCrystal"] = 1;
+		Quest["ResultGreenCrystal"] = (int)EResult.Lose;
 		Quest["LossesGreenCrystal"]++;
 
 		Save();

@@ -7,7 +7,7 @@ public class TheBiggestFanLosef : Conversation
 		Set("TheBiggestFan_losef0", PlayerAction.Ok, "TheBiggestFan");
 		yield return null;
 
-		Quest["ResultTheBiggestFan"] = 1;
+		Quest["ResultTheBiggestFan"] = (int)EResult.Lose;
 		Quest["LossesTheBiggestFan"]++;
 
 		Save();

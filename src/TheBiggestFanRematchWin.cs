@@ -9,7 +9,6 @@ public class TheBiggestFanRematchWin : Conversation {
         Set( "TheBiggestFan_rematchwin1", PlayerAction.Ok, "TheBiggestFan");
         yield return null;
         
-        // 2 records the win.
-        Quest["ResultTheBiggestFan"] = 2;
+        Quest["ResultTheBiggestFan"] = (int)EResult.Win;
     }
 }

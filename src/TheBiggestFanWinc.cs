@@ -10,7 +10,7 @@ public class TheBiggestFanWinc : Conversation
 		Set("TheBiggestFan_winc0", PlayerAction.Ok, "TheBiggestFan");
 		yield return null;
 
-		Quest["ResultGreenCrystal"] = 2;
+		Quest["ResultGreenCrystal"] = (int)EResult.Win;
 		Quest["LegendaryBattleStadium"] = 4;
 
 		Save();

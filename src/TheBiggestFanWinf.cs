@@ -11,7 +11,7 @@ public class TheBiggestFanWinf : Conversation
 		Set("TheBiggestFan_winf0", PlayerAction.Freeze, "TheBiggestFan");
 		yield return null;
 
-		Quest["ResultTheBiggestFan"] = 2;
+		Quest["ResultTheBiggestFan"] = (int)EResult.Win;
 		Quest["LegendaryBattleStadium"] = 6;
 
 		Save();

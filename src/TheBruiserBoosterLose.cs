@@ -7,7 +7,7 @@ public class TheBruiserBoosterLose : Conversation
 		Set("TheBruiser_losebooster0", PlayerAction.Ok, "TheBruiser");
 		yield return null;
 
-		Quest["ResultTheBruiser"] = 1;
+		Quest["ResultTheBruiser"] = (int)EResult.Lose;
 		Quest["LossesTheBruiserBooster"]++;
 
 		Save();

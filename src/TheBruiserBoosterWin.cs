@@ -7,7 +7,7 @@ public class TheBruiserBoosterWin : Conversation
 		Set("TheBruiser_winbooster0", PlayerAction.Ok, "TheBruiser");
 		yield return null;
 
-		Quest["ResultTheBruiser"] = 2;
+		Quest["ResultTheBruiser"] = (int)EResult.Win;
 
 		Save();
 	}

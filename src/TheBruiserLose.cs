@@ -7,7 +7,7 @@ public class TheBruiserLose : Conversation
 		Set("TheBruiser_lose0", PlayerAction.Ok, "TheBruiser");
 		yield return null;
 
-		Quest["ResultTheBruiser"] = 1;
+		Quest["ResultTheBruiser"] = (int)EResult.Lose;
 		Quest["LossesTheBruiser"]++;
 
 		Save();

@@ -10,7 +10,7 @@ public class TheBruiserWin : Conversation
 		Set("TheBruiser_win0", PlayerAction.Ok, "TheBruiser");
 		yield return null;
 
-		Quest["ResultTheBruiser"] = 2;
+		Quest["ResultTheBruiser"] = (int)EResult.Win;
 
 		if (Quest["IntermissionDarkAlley"] == 3)
 		{

@@ -35,7 +35,7 @@ public class TheCardKingLose : Conversation
 			yield return null;
 		}
 
-		Quest["ResultTheCardKing"] = 1;
+		Quest["ResultTheCardKing"] = (int)EResult.Lose;
 		Quest["LossesTheCardKing"] ++;
 
 		// Every loss sets stage 4, whatever stage was reached before.

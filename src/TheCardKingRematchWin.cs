@@ -6,7 +6,6 @@ public class TheCardKingRematchWin : Conversation {
         Set( "TheCardKing_rematchwin0", PlayerAction.Ok, "TheCardKing" );
         yield return null;
         
-        // 2 records the win.
-        Quest["ResultTheCardKing"] = 2;
+        Quest["ResultTheCardKing"] = (int)EResult.Win;
     }
 }

@@ -98,7 +98,7 @@ public class TheCardKingWin : Conversation
 		Set ("TheCardKing_win26", PlayerAction.Ok, "MysteriousLady");
 		yield return null;
 
-		Quest["ResultTheCardKing"] = 2;
+		Quest["ResultTheCardKing"] = (int)EResult.Win;
 		Quest["Final"] = 5;
 
 		Room.Current.Character(0, new Room.Icon(ECharacter.TheCardKing, EAction.Talk, delegate {Room.Current.Converse("TheCardKingIdle");}));

@@ -7,7 +7,7 @@ public class TheKidLose : Conversation
 		Set("TheKid_lose0", PlayerAction.Ok, "TheKid");
 		yield return null;
 
-		Quest["ResultTheKid"] = 1;
+		Quest["ResultTheKid"] = (int)EResult.Lose;
 		Quest["LossesTheKid"]++;
 
 		Save();

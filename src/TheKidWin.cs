@@ -10,7 +10,7 @@ public class TheKidWin : Conversation
 		Set("TheKid_win0", PlayerAction.Ok, "TheKid");
 		yield return null;
 
-		Quest["ResultTheKid"] = 2;
+		Quest["ResultTheKid"] = (int)EResult.Win;
 
 		if (Quest["LegendaryHouseOnWheels"] == 7)
 		{

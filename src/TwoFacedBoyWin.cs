@@ -14,7 +14,7 @@ public class TwoFacedBoyWin : Conversation
         // A value of 1 here stays below the 100 that the all-four check in TwoFacedBoyWin2
         // requires, so the achievement cannot fire from this scene.
         Quest["CardGodTwoFacedBoy"] = 1;
-        Quest["ResultTwoFacedBoy"] = 2;
+        Quest["ResultTwoFacedBoy"] = (int)EResult.Win;
         Save();
         // Runs last, after both flags are written, so the next scene already sees them.
         Single( 185 );

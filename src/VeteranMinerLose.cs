@@ -7,7 +7,7 @@ public class VeteranMinerLose : Conversation
 		Set("VeteranMiner_lose0", PlayerAction.Ok, "VeteranMiner");
 		yield return null;
 
-		Quest["ResultVeteranMiner"] = 1;
+		Quest["ResultVeteranMiner"] = (int)EResult.Lose;
 		Quest["LossesVeteranMiner"]++;
 
 		Save();

@@ -10,7 +10,7 @@ public class VeteranMinerWin : Conversation
 		Set("VeteranMiner_win0", PlayerAction.Ok, "VeteranMiner");
 		yield return null;
 
-		Quest["ResultVeteranMiner"] = 2;
+		Quest["ResultVeteranMiner"] = (int)EResult.Win;
 		Quest["LegendaryHouseOnWheels"] = 4;
 
 		Save();
