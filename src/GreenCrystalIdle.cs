@@ -32,7 +32,7 @@ public class GreenCrystalIdle : Conversation
 		} else if (Quest["GreenCrystalLocation"] == 1) {
 			// At location 1, ResultGreenCrystal picks the "idleb" or "idlec" lines, but both sets
 			// share the GreenCrystalIdleb counter.
-			if (Quest["ResultGreenCrystal"] == 0) {
+			if (Quest["ResultGreenCrystal"] == (int)EResult.Unavailable) {
 				Set ("GreenCrystal_idleb" + Quest["GreenCrystalIdleb"], PlayerAction.Ok, "GreenCrystal");
 				yield return null;
 				

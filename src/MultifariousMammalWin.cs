@@ -15,7 +15,7 @@ public class MultifariousMammalWin : Conversation {
 		Quest["ResultMultifariousMammal"] = (int)EResult.Win;
 		// Date 0 guards this so the scene plays only once, because every path through it sets Date
 		// to a nonzero value.
-		if (Quest["ResultRockEnthusiast"] == 2 && Quest["ResultMultifariousMammal"] == 2 && Quest["Date"] == 0) {
+		if (Quest["ResultRockEnthusiast"] == (int)EResult.Win && Quest["ResultMultifariousMammal"] == (int)EResult.Win && Quest["Date"] == 0) {
 			Set("Date_dramab0",PlayerAction.Ok,"MultifariousMammal",1);
 			yield return null;
 			Set("Date_dramab1",PlayerAction.Ok,"MultifariousMammal",0);

@@ -18,7 +18,7 @@ public class RockEnthusiastWin : Conversation
         Quest["ResultRockEnthusiast"] = (int)EResult.Win;
 
         // Short reaction plays unless MultifariousMammal has also been beaten.
-        if (Conversation.Quest["ResultMultifariousMammal"] != 2)
+        if (Conversation.Quest["ResultMultifariousMammal"] != (int)EResult.Win)
         {
             Set("RockEnthusiast_win1", PlayerAction.Ok, "RockEnthusiast2", 0);
             yield return null;
@@ -30,7 +30,7 @@ public class RockEnthusiastWin : Conversation
         {
             // Date 0 means no outcome yet; with any other Date value this branch plays nothing
             // after the win line.
-            if (Conversation.Quest["ResultRockEnthusiast"] == 2 && Conversation.Quest["ResultMultifariousMammal"] == 2 && Conversation.Quest["Date"] == 0)
+            if (Conversation.Quest["ResultRockEnthusiast"] == (int)EResult.Win && Conversation.Quest["ResultMultifariousMammal"] == (int)EResult.Win && Conversation.Quest["Date"] == 0)
             {
                 Set("Date_dramaa0", PlayerAction.Ok, "RockEnthusiast2", 1);
                 yield return null;

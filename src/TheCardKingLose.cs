@@ -9,7 +9,7 @@ public class TheCardKingLose : Conversation
 {	
 	public override IEnumerator Proceed()
 	{
-		if (Quest["ResultTheCardKing"] == 0)
+		if (Quest["ResultTheCardKing"] == (int)EResult.Unavailable)
 		{
 			Set ("TheCardKing_losefirst0", PlayerAction.Ok, "TheCardKing");
 			yield return null;
