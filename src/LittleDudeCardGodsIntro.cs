@@ -35,16 +35,16 @@ public class LittleDudeCardGodsIntro : Conversation
 		
 		// These four lines use the extended Set overload with Clear and indices 48 to 51; keep the
 		// indices in step with the lines they belong to.
-		Set("LittleDude_cardgodsintro8", PlayerAction.Ok, "LittleDude", 0, 100, global::Conversation.TextAction.Clear, 48);
+		Set("LittleDude_cardgodsintro8", PlayerAction.Ok, "LittleDude", 0, 100, TextAction.Clear, 48);
 		yield return null;
 		
-		Set("LittleDude_cardgodsintro9", PlayerAction.Ok, "LittleDude", 0, 100, global::Conversation.TextAction.Clear, 49);
+		Set("LittleDude_cardgodsintro9", PlayerAction.Ok, "LittleDude", 0, 100, TextAction.Clear, 49);
 		yield return null;
 		
-		Set("LittleDude_cardgodsintro10", PlayerAction.Ok, "LittleDude", 0, 100, global::Conversation.TextAction.Clear, 50);
+		Set("LittleDude_cardgodsintro10", PlayerAction.Ok, "LittleDude", 0, 100, TextAction.Clear, 50);
 		yield return null;
 		
-		Set("LittleDude_cardgodsintro11", PlayerAction.Ok, "LittleDude", 0, 100, global::Conversation.TextAction.Clear, 51);
+		Set("LittleDude_cardgodsintro11", PlayerAction.Ok, "LittleDude", 0, 100, TextAction.Clear, 51);
 		yield return null;
 		
 		Set("LittleDude_cardgodsintro12", PlayerAction.Ok, "ExcitableStudent");
@@ -53,7 +53,7 @@ public class LittleDudeCardGodsIntro : Conversation
 		Set("LittleDude_cardgodsintro13", PlayerAction.Ok, "LittleDude");
 		yield return null;
 		
-		Set("LittleDude_cardgodsintro14", PlayerAction.Ok, "ExcitableStudent", 0, 100, global::Conversation.TextAction.Clear, 1);
+		Set("LittleDude_cardgodsintro14", PlayerAction.Ok, "ExcitableStudent", 0, 100, TextAction.Clear, 1);
 		yield return null;
 		
 		Set("LittleDude_cardgodsintro15", PlayerAction.Ok, "ExcitableStudent", 1);
