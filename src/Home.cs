@@ -22,7 +22,7 @@ public class Home : Room {
         if (Quest["LegendaryHauntedHouse"] == 100 && Quest["LegendaryHunkBump"] == 100 && Quest["IntermissionSkatePark"] == 0) { Converse("IntermissionSkatePark1"); }
         else if (Quest["Tutorial"] == 1 && Quest["TutorialHelper"] == 0) { Converse("Tutorial2"); }
         else if (Quest["Tutorial"] == 1 && Quest["TutorialHelper"] == 1) { Converse("Tutorial100"); }
-        else if (Quest["Tutorial"] == 2) { if (Quest["ResultFishbun"] == 1) { Converse("Tutorial4"); } else if (Quest["ResultFishbun"] == 2) { Converse("Tutorial3"); } }
+        else if (Quest["Tutorial"] == 2) { if (Quest["ResultFishbun"] == (int)EResult.Lose) { Converse("Tutorial4"); } else if (Quest["ResultFishbun"] == (int)EResult.Win) { Converse("Tutorial3"); } }
         else {
             // Each Extra flag is set to 100 before Converse, so a given extra plays only once even
             // if the conversation fails. Checks go in order, so at most one extra plays per visit.

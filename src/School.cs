@@ -19,7 +19,7 @@ public class School : Room
             Character(0, new Icon(ECharacter.Fishbun, EAction.Talk, () => { Converse("FishbunIdle"); }));
 
             // ResultExcitableStudent of 0 or 1 allows battle; any other value removes it.
-            if(Quest["ResultExcitableStudent"] == 0 || Quest["ResultExcitableStudent"] == 1)
+            if(Quest["ResultExcitableStudent"] == (int)EResult.Unavailable || Quest["ResultExcitableStudent"] == (int)EResult.Lose)
             {
                 Character(1, new Icon(ECharacter.ExcitableStudent, EAction.Talk, () => { Converse("ExcitableStudentIdle"); }, EAction.Battle, () => { Converse("ExcitableStudentBattle"); }));
             }
