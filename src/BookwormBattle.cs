@@ -9,7 +9,7 @@ public class BookwormBattle : Conversation
 {	
 	public override IEnumerator Proceed()
 	{
-		if (Quest["ResultBookworm"] == 0)
+		if (Quest["ResultBookworm"] == (int)EResult.Unavailable)
 		{
 			Set ("Bookworm_battlefirst0", PlayerAction.Freeze, "Bookworm", pLeft: 1);
 			yield return null;
@@ -23,7 +23,7 @@ public class BookwormBattle : Conversation
 				, reward: 3
 			);
 		}
-		else if (Quest["ResultBookworm"] == 1)
+		else if (Quest["ResultBookworm"] == (int)EResult.Lose)
 		{
 			Set ("Bookworm_battlesecond0", PlayerAction.Freeze, "Bookworm", pLeft: 1);
 			yield return null;

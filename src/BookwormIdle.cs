@@ -39,7 +39,7 @@ public class BookwormIdle : Conversation
 
 			Save();
 		}
-		else if (Quest["ResultBookworm"] == 0)
+		else if (Quest["ResultBookworm"] == (int)EResult.Unavailable)
 		{
 			Set ("Bookworm_idlea" + Quest["BookwormIdle"], PlayerAction.Ok, "Bookworm", pLeft: 1);
 			yield return null;
@@ -48,7 +48,7 @@ public class BookwormIdle : Conversation
 			if (Quest["BookwormIdle"] == 4)
 				Quest["BookwormIdle"] = 0;
 		}
-		else if (Quest["ResultBookworm"] == 1)
+		else if (Quest["ResultBookworm"] == (int)EResult.Lose)
 		{
 			Set ("Bookworm_idleb" + Quest["BookwormIdle"], PlayerAction.Ok, "Bookworm", pLeft: 1);
 			yield return null;
@@ -57,7 +57,7 @@ public class BookwormIdle : Conversation
 			if (Quest["BookwormIdle"] == 4)
 				Quest["BookwormIdle"] = 0;
 		}
-		else if (Quest["ResultBookworm"] == 2)
+		else if (Quest["ResultBookworm"] == (int)EResult.Win)
 		{
 			// The post-win set has 16 lines, wrapping from 15 back to 0, against 4 for the other
 			// sets.

@@ -9,7 +9,7 @@ public class BookwormLose : Conversation
 		yield return null;
 
 		// Result 1 switches the next battle to the second-attempt line.
-		Quest["ResultBookworm"] = 1;
+		Quest["ResultBookworm"] = (int)EResult.Lose;
 		Quest["LossesBookworm"] ++;
 
 		Save();

@@ -20,7 +20,7 @@ public class BookwormWin : Conversation
 		// Step 1 marks the win as begun; BookwormWin2 raises it to 100, which the achievement
 		// check needs.
 		Quest["CardGodBookworm"] = 1;
-		Quest["ResultBookworm"] = 2;
+		Quest["ResultBookworm"] = (int)EResult.Win;
 
 		Save();
 		Single(186);

@@ -5,7 +5,7 @@ public class BumptiousMinerWin : Conversation
         // Plays the single win line, then records the win with result 2 and saves.
         Set("BumptiousMiner_win0", PlayerAction.Ok, "BumptiousMiner", 1);
         yield return null;
-        Quest["ResultBumptiousMiner"] = 2;
+        Quest["ResultBumptiousMiner"] = (int)EResult.Win;
         Save();
     }
 }

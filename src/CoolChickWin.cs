@@ -4,7 +4,7 @@ public class CoolChickWin : Conversation
     {
         // A result of 2 means this character was already beaten, so a rematch win plays different
         // lines.
-        if(Quest["ResultCoolChick"] == 2)
+        if(Quest["ResultCoolChick"] == (int)EResult.Win)
         {
             Set("CoolChick_win2", PlayerAction.Ok, "CoolChick", pose: 1);
             yield return null;
@@ -19,7 +19,7 @@ public class CoolChickWin : Conversation
             yield return null;
         }
         // Records the win in both branches, so the next win takes the rematch path.
-        Quest["ResultCoolChick"] = 2;
+        Quest["ResultCoolChick"] = (int)EResult.Win;
         Save();
     }
 }

@@ -5,7 +5,7 @@ public class CybermasterBattle : Conversation
     public override System.Collections.IEnumerator Proceed()
     {
         // The first challenge and any later challenge use different opening lines.
-        if(Quest["ResultCybermaster"] == 0)
+        if(Quest["ResultCybermaster"] == (int)EResult.Unavailable)
         {
             Set("Cybermaster_battlefirst0", PlayerAction.Freeze, "Cybermaster");
         }

@@ -4,7 +4,7 @@ public class CybermasterIdle : Conversation
     {
         // The idle line set follows the battle result: a before the fight, b after a loss, c after
         // a win.
-        if(Quest["ResultCybermaster"] == 0)
+        if(Quest["ResultCybermaster"] == (int)EResult.Unavailable)
         {
             Set("Cybermaster_idlea" + Quest["CybermasterIdle"], PlayerAction.Ok, "Cybermaster");
             yield return null;
@@ -12,14 +12,14 @@ public class CybermasterIdle : Conversation
             // Sets a and b have four lines each, so the counter wraps at 4.
             if(Quest["CybermasterIdle"] == 4) Quest["CybermasterIdle"] = 0;
         }
-        else if(Quest["ResultCybermaster"] == 1)
+        else if(Quest["ResultCybermaster"] == (int)EResult.Lose)
         {
             Set("Cybermaster_idleb" + Quest["CybermasterIdle"], PlayerAction.Ok, "Cybermaster");
             yield return null;
             Quest["CybermasterIdle"]++;
             if(Quest["CybermasterIdle"] == 4) Quest["CybermasterIdle"] = 0;
         }
-        else if(Quest["ResultCybermaster"] == 2)
+        else if(Quest["ResultCybermaster"] == (int)EResult.Win)
         {
             // Set c has sixteen lines, 0 to 15; some indices pick a specific pose.
             if(Quest["CybermasterIdle"] == 3)

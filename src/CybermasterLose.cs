@@ -7,7 +7,7 @@ public class CybermasterLose : Conversation
         Set("Cybermaster_lose1", PlayerAction.Ok, "Cybermaster");
         yield return null;
         // Sets the result to 1 unconditionally, so a loss after a win would overwrite it.
-        Quest["ResultCybermaster"] = 1;
+        Quest["ResultCybermaster"] = (int)EResult.Lose;
         Quest["LossesCybermaster"]++;
         Save();
     }

@@ -10,6 +10,6 @@ public class CybermasterRematchWin : Conversation {
         yield return null;
         
         // 2 marks a win. DelinquentRematchLose writes 1 for a loss.
-        Quest["ResultCybermaster"] = 2;
+        Quest["ResultCybermaster"] = (int)EResult.Win;
     }
 }

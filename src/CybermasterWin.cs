@@ -12,7 +12,7 @@ public class CybermasterWin : Conversation
         // Stores an intermediate milestone before Legendary runs; CybermasterWin2 later sets it to
         // 100.
         Quest["LegendaryScienceLab"] = 7;
-        Quest["ResultCybermaster"] = 2;
+        Quest["ResultCybermaster"] = (int)EResult.Win;
         Save();
         Legendary(5);
     }

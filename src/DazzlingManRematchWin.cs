@@ -10,6 +10,6 @@ public class DazzlingManRematchWin : Conversation {
         yield return null;
         
         // Same win value of 2 as the other rematch wins.
-        Quest["ResultDazzlingMan"] = 2;
+        Quest["ResultDazzlingMan"] = (int)EResult.Win;
     }
 }

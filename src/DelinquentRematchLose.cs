@@ -7,6 +7,6 @@ public class DelinquentRematchLose : Conversation {
         yield return null;
 
         // 1 marks a loss. A later win overwrites it with 2.
-        Quest["ResultDelinquent"] = 1;
+        Quest["ResultDelinquent"] = (int)EResult.Lose;
     }
 }

@@ -13,6 +13,6 @@ public class DelinquentRematchWin : Conversation {
         yield return null;
 
         // Written after all three lines.
-        Quest["ResultDelinquent"] = 2;
+        Quest["ResultDelinquent"] = (int)EResult.Win;
     }
 }

@@ -10,6 +10,6 @@ public class EerieTycoonRematchWin : Conversation {
         yield return null;
         
         // 2 records the win.
-        Quest["ResultEerieTycoon"] = 2;
+        Quest["ResultEerieTycoon"] = (int)EResult.Win;
     }
 }

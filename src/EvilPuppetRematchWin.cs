@@ -13,6 +13,6 @@ public class EvilPuppetRematchWin : Conversation {
         yield return null;
         
         // 2 records the win.
-        Quest["ResultEvilPuppet"] = 2;
+        Quest["ResultEvilPuppet"] = (int)EResult.Win;
     }
 }

@@ -10,7 +10,7 @@ public class ExcitableStudentIdle : Conversation
 	{
 		// Result 1 follows a loss and uses the four "idleb" lines; result 2 follows a win;
 		// anything else, including 0 before any match, uses the four "idlea" lines.
-		if (Quest["ResultExcitableStudent"] == 1) {
+		if (Quest["ResultExcitableStudent"] == (int)EResult.Lose) {
 			Set ("ExcitableStudent_idleb" + Quest["ExcitableStudentIdle"], PlayerAction.Ok, "ExcitableStudent");
 			yield return null;
 			
@@ -21,7 +21,7 @@ public class ExcitableStudentIdle : Conversation
 			if (Quest["ExcitableStudentIdle"] == 4) {
 				Quest["ExcitableStudentIdle"] = 0;
 			}
-		} else if (Quest["ResultExcitableStudent"] == 2) {
+		} else if (Quest["ResultExcitableStudent"] == (int)EResult.Win) {
 			// With CardGods at 3 or more, the "idlee" lines replace the "idlec" lines, and the
 			// counter keeps its place rather than restarting.
 			if (Quest["CardGods"] >= 3) {

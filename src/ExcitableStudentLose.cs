@@ -11,7 +11,7 @@ public class ExcitableStudentLose : Conversation
 		yield return null;
 		
 		// Result 1 makes the idle talk switch to the "idleb" lines.
-		Quest["ResultExcitableStudent"] = 1;
+		Quest["ResultExcitableStudent"] = (int)EResult.Lose;
 		++Quest["LossesExcitableStudent"];
 		
 		// Saving comes last, so both quest changes are stored together.

@@ -16,7 +16,7 @@ public class ExcitableStudentWin : Conversation
 		Set("ExcitableStudent_win2", PlayerAction.Ok, "Fishbun");
 		yield return null;
 		
-		Quest["ResultExcitableStudent"] = 2;
+		Quest["ResultExcitableStudent"] = (int)EResult.Win;
 		Quest["LegendarySchool"] = 3;
 		Quest["UnlockSchool2"] = 100;
 		

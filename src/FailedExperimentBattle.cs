@@ -4,7 +4,7 @@ public class FailedExperimentBattle : Conversation
 {
     public override System.Collections.IEnumerator Proceed()
     {
-        if(Quest["ResultFailedExperiment"] == 0)
+        if(Quest["ResultFailedExperiment"] == (int)EResult.Unavailable)
         {
             Set("FailedExperiment_battlefirst0", PlayerAction.Freeze, "FailedExperiment");
             yield return null;

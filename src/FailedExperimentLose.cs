@@ -14,7 +14,7 @@ public class FailedExperimentLose : Conversation
         yield return null;
         // Sets the result to 1 and counts the loss; a later loss after a win would overwrite the
         // win.
-        Quest["ResultFailedExperiment"] = 1;
+        Quest["ResultFailedExperiment"] = (int)EResult.Lose;
         Quest["LossesFailedExperiment"]++;
         Save();
     }

@@ -15,7 +15,7 @@ public class FailedExperimentWin : Conversation
         Set("FailedExperiment_win4", PlayerAction.Ok, "Scientist");
         yield return null;
         // Records the win and a science lab milestone, then changes the room slots.
-        Quest["ResultFailedExperiment"] = 2;
+        Quest["ResultFailedExperiment"] = (int)EResult.Win;
         Quest["LegendaryScienceLab"] = 4;
         // Slot 1 drops battle and keeps talk; slot 2 offers the scientist as the next opponent.
         Room.Current.Character(1, new Room.Icon(ECharacter.FailedExperiment, EAction.Talk, () => Room.Current.Converse("FailedExperimentIdle")));

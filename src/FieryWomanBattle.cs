@@ -4,7 +4,7 @@ public class FieryWomanBattle : Conversation
     {
         // The first challenge plays a longer exchange that includes the player, later ones only a
         // single line.
-        if(Quest["ResultFieryWoman"] == 0)
+        if(Quest["ResultFieryWoman"] == (int)EResult.Unavailable)
         {
             Set("FieryWoman_battlefirst0", PlayerAction.Ok, "FieryWoman");
             yield return null;

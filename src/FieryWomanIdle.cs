@@ -4,7 +4,7 @@ public class FieryWomanIdle : Conversation
     {
         // Until TheKid is beaten (result below 2), the idle set a plays regardless of this
         // character's own result.
-        if(Quest["ResultTheKid"] < 2)
+        if(Quest["ResultTheKid"] < (int)EResult.Win)
         {
             Set("FieryWoman_idlea" + Quest["FieryWomanIdle"], PlayerAction.Ok, "FieryWoman");
             yield return null;
@@ -18,7 +18,7 @@ public class FieryWomanIdle : Conversation
             // Sets a, b and c have four lines each and wrap at 4.
             if(Quest["FieryWomanIdle"] == 4) Quest["FieryWomanIdle"] = 0;
         }
-        else if(Quest["ResultFieryWoman"] == 0)
+        else if(Quest["ResultFieryWoman"] == (int)EResult.Unavailable)
         {
             // In set b, only line 0 uses an explicit pose.
             if(Quest["FieryWomanIdle"] == 0)
@@ -29,14 +29,14 @@ public class FieryWomanIdle : Conversation
             Quest["FieryWomanIdle"]++;
             if(Quest["FieryWomanIdle"] == 4) Quest["FieryWomanIdle"] = 0;
         }
-        else if(Quest["ResultFieryWoman"] == 1)
+        else if(Quest["ResultFieryWoman"] == (int)EResult.Lose)
         {
             Set("FieryWoman_idlec" + Quest["FieryWomanIdle"], PlayerAction.Ok, "FieryWoman");
             yield return null;
             Quest["FieryWomanIdle"]++;
             if(Quest["FieryWomanIdle"] == 4) Quest["FieryWomanIdle"] = 0;
         }
-        else if(Quest["ResultFieryWoman"] == 2)
+        else if(Quest["ResultFieryWoman"] == (int)EResult.Win)
         {
             // Set d, after a win, has sixteen lines; several indices pick specific poses.
             if(Quest["FieryWomanIdle"] == 1)

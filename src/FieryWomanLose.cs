@@ -5,7 +5,7 @@ public class FieryWomanLose : Conversation
         Set("FieryWoman_lose0", PlayerAction.Ok, "FieryWoman");
         yield return null;
         // Sets the result to 1 and counts the loss.
-        Quest["ResultFieryWoman"] = 1;
+        Quest["ResultFieryWoman"] = (int)EResult.Lose;
         Quest["LossesFieryWoman"]++;
         Save();
     }

@@ -13,6 +13,6 @@ public class FieryWomanRematchWin : Conversation {
         yield return null;
         
         // 2 records the win.
-        Quest["ResultFieryWoman"] = 2;
+        Quest["ResultFieryWoman"] = (int)EResult.Win;
     }
 }

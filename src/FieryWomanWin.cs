@@ -11,7 +11,7 @@ public class FieryWomanWin : Conversation
         // Stores an intermediate milestone before Legendary runs; FieryWomanWin2 later sets it to
         // 100.
         Quest["LegendaryHouseOnWheels"] = 9;
-        Quest["ResultFieryWoman"] = 2;
+        Quest["ResultFieryWoman"] = (int)EResult.Win;
         Save();
         Legendary(4);
     }

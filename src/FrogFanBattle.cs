@@ -8,7 +8,7 @@ public class FrogFanBattle : Conversation
 {	
 	public override IEnumerator Proceed()
 	{
-		if (Quest["ResultFrogFan"] == 0)
+		if (Quest["ResultFrogFan"] == (int)EResult.Unavailable)
 		{
 			Set ("FrogFan_battlefirst0", PlayerAction.Freeze, "FrogFan");
 			yield return null;
@@ -22,7 +22,7 @@ public class FrogFanBattle : Conversation
 				, reward: 3
 			);
 		}
-		else if (Quest["ResultFrogFan"] == 1)
+		else if (Quest["ResultFrogFan"] == (int)EResult.Lose)
 		{
 			Set ("FrogFan_battlesecond0", PlayerAction.Freeze, "FrogFan");
 			yield return null;
