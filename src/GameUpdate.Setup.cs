@@ -189,10 +189,10 @@ public partial class GameUpdate : MonoBehaviour
 			int strategy=0; // 0=balanced 1=attack 2=defend
 			int amount=25;
 			int best;
-			int rnd;
-			int health=0;
+			int bestPick;
+			int healCards=0;
 			bool legendary=false; // a legendary card was picked
-			bool pL=false;
+			bool favourRepeats=false;
 			// set up tallies
 			for(int i=0;i<200;i++)
 				deckCount[i]=0;
@@ -287,16 +287,16 @@ public partial class GameUpdate : MonoBehaviour
 			// Range(0,100) above 50 happens for 49 of 100 values. When it does, cards that are
 			// already picked earn +3 for each copy, which favours repeats.
 			if(Random.Range(0,100)>50)
-				pL=true;
+				favourRepeats=true;
 
-			health=0;
+			healCards=0;
 
 			for(int i=0;i<amount;i++)
 			{
 				// The comparison is strict, so among equal scores the earliest slot in the pool
 				// wins.
 				best=-100;
-				rnd=0;
+				bestPick=0;
 				for(int j=0;j<90;j++)
 				{
 					// Picked cards are marked by adding 10000 to their id, and this check skips
@@ -317,15 +317,15 @@ public partial class GameUpdate : MonoBehaviour
 							fitness-=5;
 
 						// Heal cards are pushed hard until at least 2 are in the deck. After that,
-						// the health threshold for each strategy decides how many more are
+						// the heal-card threshold for each strategy decides how many more are
 						// favoured.
-						if(health<2 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal)
+						if(healCards<2 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal)
 							fitness+=15; // favored starting heal
-						if(strategy==0 && health<6 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal)
+						if(strategy==0 && healCards<6 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal)
 							fitness+=5;
-						if(strategy==1 && health<4 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal)
+						if(strategy==1 && healCards<4 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal)
 							fitness+=5;
-						if(strategy==2 && health<8 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal) // AI strategy - late in this strategy get a bunch of heal cards
+						if(strategy==2 && healCards<8 && cardDatabase.cards[newCard[j]].type==CardData.CardType.heal) // AI strategy - late in this strategy get a bunch of heal cards
 							fitness+=8;
 						// now evaluate based on arrows - try to make all cards have arrows to be found, avoid totally blank cards but we want a few ;-)
 						fitness+=cardDatabase.cards[newCard[j]].arrowSet.Count()/2;
@@ -451,7 +451,7 @@ public partial class GameUpdate : MonoBehaviour
 						if(cardDatabase.cards[newCard[j]].spellCard==true)
 							fitness+=2;
 						// special bonuses for certain cards
-						if(newCard[j]==157 && health<5)
+						if(newCard[j]==157 && healCards<5)
 							fitness+=Random.Range(0,20);
 						if(newCard[j]==177)
 							fitness=fitness+10+Random.Range(0,20);
@@ -461,7 +461,7 @@ public partial class GameUpdate : MonoBehaviour
 							fitness=fitness+5+Random.Range(0,15);
 						if(newCard[j]==166)
 							fitness+=Random.Range(0,10);
-						if(newCard[j]==184 && health<5)
+						if(newCard[j]==184 && healCards<5)
 							fitness+=Random.Range(0,20);
 						// finally add in a vote for how often a card is already in the deck
 						int multi=0;
@@ -472,7 +472,7 @@ public partial class GameUpdate : MonoBehaviour
 							if(newCard[k]>9999 && newCard[k]-10000==newCard[j])
 							{
 								multi++;
-								if(pL)
+								if(favourRepeats)
 									fitness+=3;
 								if(cardDatabase.cards[newCard[j]].comboBonusWithZ==true && cardDatabase.cards[newCard[j]].activationZ==newCard[k])
 									fitness+=3;
@@ -490,13 +490,13 @@ public partial class GameUpdate : MonoBehaviour
 						// end results
 						if(fitness>best)
 						{
-							rnd=j;
+							bestPick=j;
 							best=fitness;
 						}
 					}
 				}
-				// rnd is an index into the pool, not a card id.
-				if(rnd>-1 && rnd<10000)
+				// bestPick is an index into the pool, not a card id.
+				if(bestPick>-1 && bestPick<10000)
 				{
 					// add the card (and update the running tallies)
 					GameObject cardHolder=Instantiate(blankCard,cards.transform.position,Quaternion.identity) as GameObject;
@@ -511,7 +511,7 @@ public partial class GameUpdate : MonoBehaviour
 						tempCard.hidden=true;
 						// load from database
 						tempCard.cardDatabase=cardDatabase;
-						tempCard.SetCard(newCard[rnd]);
+						tempCard.SetCard(newCard[bestPick]);
 						// dock it on the table by adding a placement
 						tempCard.location=Card.CardLocation.deck;
 						tempCard.locationPlacement=countCards;
@@ -520,31 +520,31 @@ public partial class GameUpdate : MonoBehaviour
 					}
 					// The chosen ids are saved so the following rounds of this match rebuild the
 					// same opponent deck.
-					AiDraftDeck+=newCard[rnd]+",";
-					if(cardDatabase.cards[newCard[rnd]].type==CardData.CardType.heal)
-						health++;
-					if(cardDatabase.cards[newCard[rnd]].rarity==CardData.CardRarity.legendary)
+					AiDraftDeck+=newCard[bestPick]+",";
+					if(cardDatabase.cards[newCard[bestPick]].type==CardData.CardType.heal)
+						healCards++;
+					if(cardDatabase.cards[newCard[bestPick]].rarity==CardData.CardRarity.legendary)
 						legendary=true;
 					// These tallies use the stored order that the scoring above expects: up at 0
 					// through up-left at 7.
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowUp)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowUp)
 						arrowCount[0]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowUpRight)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowUpRight)
 						arrowCount[1]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowRight)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowRight)
 						arrowCount[2]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowDownRight)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowDownRight)
 						arrowCount[3]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowDown)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowDown)
 						arrowCount[4]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowDownLeft)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowDownLeft)
 						arrowCount[5]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowLeft)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowLeft)
 						arrowCount[6]++;
-					if(cardDatabase.cards[newCard[rnd]].arrowSet.arrowUpLeft)
+					if(cardDatabase.cards[newCard[bestPick]].arrowSet.arrowUpLeft)
 						arrowCount[7]++;
 					// mark the card as used
-					newCard[rnd]=newCard[rnd]+10000;
+					newCard[bestPick]=newCard[bestPick]+10000;
 				}
 			}
 			// mix up the deck
