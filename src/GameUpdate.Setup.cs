@@ -96,9 +96,9 @@ public partial class GameUpdate : MonoBehaviour
 			// build player 1 deck
 			countCards=0;
 			tempText = PlayerDeck;
-			string[] shortUp;
-			shortUp = tempText.Split(',');
-			foreach(string element in shortUp)
+			string[] cardIds;
+			cardIds = tempText.Split(',');
+			foreach(string element in cardIds)
 			{			
 				if(element.Trim()!=string.Empty)
 				{
@@ -138,9 +138,9 @@ public partial class GameUpdate : MonoBehaviour
 			countCards=0;
 			// The stage deck uses the same comma-separated id format as a saved deck.
 			tempText = battleDatabase.battle[battleID].deck;
-			string[] shortUp;
-			shortUp = tempText.Split(',');
-			foreach(string element in shortUp)
+			string[] cardIds;
+			cardIds = tempText.Split(',');
+			foreach(string element in cardIds)
 			{			
 				if(element.Trim()!=string.Empty)
 				{
@@ -556,9 +556,9 @@ public partial class GameUpdate : MonoBehaviour
 		{
 			countCards=0;
 			tempText = AiDraftDeck;
-			string[] shortUp;
-			shortUp = tempText.Split(',');
-			foreach(string element in shortUp)
+			string[] cardIds;
+			cardIds = tempText.Split(',');
+			foreach(string element in cardIds)
 			{			
 				if(element.Trim()!=string.Empty)
 				{
@@ -597,11 +597,11 @@ public partial class GameUpdate : MonoBehaviour
 			// Without a saved deck, decks.txt names the two deck files, and each file holds
 			// comma-separated ids. A missing file throws.
 			tempText = System.IO.File.ReadAllText("decks.txt");
-			string[] none;
-			none = tempText.Split(',');
+			string[] deckNames;
+			deckNames = tempText.Split(',');
 			playerdeck=new string[2];
-			playerdeck[0]=none[0];
-			playerdeck[1]=none[1];
+			playerdeck[0]=deckNames[0];
+			playerdeck[1]=deckNames[1];
 			// Only as many players as Players are built here, so a one-player game loads only the
 			// first named deck.
 			for(int j=0;j<Players;j++)
@@ -610,9 +610,9 @@ public partial class GameUpdate : MonoBehaviour
 				
 				countCards=0;
 				tempText = System.IO.File.ReadAllText(playerdeck[j]+".txt");
-				string[] short00;
-				short00 = tempText.Split(',');
-				foreach(string element in short00)
+				string[] cardIds;
+				cardIds = tempText.Split(',');
+				foreach(string element in cardIds)
 				{			
 					if(element.Trim()!=string.Empty)
 					{
