@@ -125,11 +125,11 @@ public partial class GameUpdate : MonoBehaviour {
     /// slots also give -1.
     /// </summary>
     int IsCombo(int pl, int c1) {
-        hasCombo=-1;
+        foundCombo=-1;
         for (int i=0;i<9;i++) {
-            if (pl<2 && c1<9 && combo.Get(new int[3] {pl,c1,i})) {hasCombo=i;}
+            if (pl<2 && c1<9 && combo.Get(new int[3] {pl,c1,i})) {foundCombo=i;}
         }
-        return hasCombo;
+        return foundCombo;
     }
     /// <summary>
     /// Opens a target choice for a card action. Indices 0 to 8 are player 0's board, 9 is player

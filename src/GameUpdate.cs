@@ -170,7 +170,7 @@ public int wait;		//initial delay in frames
 	int h;
 	int countCards;						//Used to create the grid
 	int lowestCardPos;					//position for which card is at the bottom of the screen
-	int hasCombo;						//1 if card has combo, 2 if card has double combo
+	int foundCombo;						//the combo id IsCombo found for a slot, -1 if none
 	int connectResult;					//the bonus accumulated from combos
 	
 	Card lowestCard;					//Always the card which has been chosen from your hand, not the current card being dragged.
