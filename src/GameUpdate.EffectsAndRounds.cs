@@ -188,7 +188,7 @@ public partial class GameUpdate : MonoBehaviour {
 	/// Unlike existProjectiles, shots that already hit but wait out their one-second destroy delay
 	/// are not counted.
 	/// </summary>
-	private bool existProjectilesB() {
+	private bool existFlyingProjectiles() {
 		tempExistProj = false;
 		projList = GetComponentsInChildren<Projectile>();
 		foreach(Projectile proj in projList) {

@@ -3312,9 +3312,9 @@ public partial class GameUpdate : MonoBehaviour
 				}
 
 				// On-killed effects wait until no projectiles of the kind checked by
-				// existProjectilesB are in flight, so the card's death has finished resolving
+				// existFlyingProjectiles are in flight, so the card's death has finished resolving
 				// first.
-				if ((card.item.location==Card.CardLocation.board)&&(card.item.disabled)&&(!card.item.killedEffectUsed)&&(!existProjectilesB())&&(cardDatabase.cards[card.item.cardID].activation==CardData.CardActivation.killed))
+				if ((card.item.location==Card.CardLocation.board)&&(card.item.disabled)&&(!card.item.killedEffectUsed)&&(!existFlyingProjectiles())&&(cardDatabase.cards[card.item.cardID].activation==CardData.CardActivation.killed))
 				{
 					card.item.killedEffectUsed=true;
 					activateEffect(card.item);
