@@ -265,7 +265,7 @@ public partial class GameUpdate : MonoBehaviour {
 	}
 	
 	public IEnumerator Restart() {
-		// Music and ambiance survive the reload; AutoDestroyNext presumably lets the new scene's
+		// Music and ambiance survive the reload; AutoDestroyNext lets the new scene's
 		// copies give way.
 		DontDestroyOnLoad(GameObject.Find("Music").gameObject);
 		DontDestroyOnLoad(GameObject.Find("Ambiance").gameObject);

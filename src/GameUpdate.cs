@@ -7,9 +7,9 @@ public partial class GameUpdate : MonoBehaviour
 /// </summary>
 static public int RoundsToWin=2;//how many "rounds" to win.
 /// <summary>
-/// Compared against 1, 2 and -1 only; any other value means none of these outcomes.
+/// Compared against 0, 1 and -1 only; any other value means none of these outcomes.
 /// </summary>
-static public int LastWinner=-1;//1 = player victory, 2 = AI victory, -1 = draw
+static public int LastWinner=-1;//0 = player victory, 1 = AI victory, -1 = no round decided yet
 static public int Players=1;
 
 
