@@ -39,56 +39,56 @@ public class MapController : MonoBehaviour
 
 	private void Awake()
 	{
-		string @string = Profile.Variables.GetString("CurrentLocation");
-		bool flag = false;
+		string currentLocation = Profile.Variables.GetString("CurrentLocation");
+		bool foundCurrent = false;
 		// The count of 15 must match the number of ELocation values in order. Each map child must
 		// be named exactly like its enum value.
 		for (int i = 0; i < 15; i++)
 		{
-			string text = ((ELocation)i).ToString();
-			Transform transform = this._mapContainer.transform.FindChild(text);
-			if (transform == null)
+			string locationName = ((ELocation)i).ToString();
+			Transform location = this._mapContainer.transform.FindChild(locationName);
+			if (location == null)
 			{
-				Debug.LogError("Couldn't find " + text + " in the map scene.");
+				Debug.LogError("Couldn't find " + locationName + " in the map scene.");
 				// A missing child stops setup early, so later locations keep their scene defaults
 				// and the marker is not hidden.
 				return;
 			}
 			else
 			{
-				GameObject gameObject = transform.gameObject;
+				GameObject locationObject = location.gameObject;
 				// A location shows only when its "Unlock" flag is 100 or more. Frame 1 with
 				// animation marks it as new, frame 0 as visited.
-				gameObject.SetActive(Quests.Log["Unlock" + gameObject.name] >= 100);
+				locationObject.SetActive(Quests.Log["Unlock" + locationObject.name] >= 100);
 				// Location index 13 also animates while the final step is 6 and the rematch intro
 				// has not started, even if visited.
 				if (i == 13 && Quests.Log["Final"] == 6 && Quests.Log["RematchIntro"] == 0)
 				{
-					gameObject.GetComponent<StaticSprite>().CurrentFrame = 1;
-					gameObject.animation.Play();
+					locationObject.GetComponent<StaticSprite>().CurrentFrame = 1;
+					locationObject.animation.Play();
 				}
-				else if (Quests.Log["Visited" + gameObject.name] >= 100)
+				else if (Quests.Log["Visited" + locationObject.name] >= 100)
 				{
-					gameObject.GetComponent<StaticSprite>().CurrentFrame = 0;
+					locationObject.GetComponent<StaticSprite>().CurrentFrame = 0;
 				}
 				else
 				{
-					gameObject.GetComponent<StaticSprite>().CurrentFrame = 1;
-					gameObject.animation.Play();
+					locationObject.GetComponent<StaticSprite>().CurrentFrame = 1;
+					locationObject.animation.Play();
 				}
-				if (@string == text)
+				if (currentLocation == locationName)
 				{
-					this._currentPosObj.position = transform.position;
+					this._currentPosObj.position = location.position;
 					// Z is kept so the camera's depth from the map does not change.
-					Camera.main.transform.position = new Vector3(transform.position.x, transform.position.y, Camera.main.transform.position.z);
+					Camera.main.transform.position = new Vector3(location.position.x, location.position.y, Camera.main.transform.position.z);
 					this.ClampCam();
-					flag = true;
+					foundCurrent = true;
 				}
 			}
 		}
 		// With no matching location, for example when no current location is stored, the position
 		// marker is hidden.
-		if (!flag)
+		if (!foundCurrent)
 		{
 			this._currentPosObj.gameObject.SetActive(false);
 		}
