@@ -60,9 +60,9 @@ public class MapController : MonoBehaviour
 				// A location shows only when its "Unlock" flag is 100 or more. Frame 1 with
 				// animation marks it as new, frame 0 as visited.
 				locationObject.SetActive(Quests.Log["Unlock" + locationObject.name] >= 100);
-				// Location index 13 also animates while the final step is 6 and the rematch intro
+				// Home also animates while the final step is 6 and the rematch intro
 				// has not started, even if visited.
-				if (i == 13 && Quests.Log["Final"] == 6 && Quests.Log["RematchIntro"] == 0)
+				if ((ELocation)i == ELocation.Home && Quests.Log["Final"] == 6 && Quests.Log["RematchIntro"] == 0)
 				{
 					locationObject.GetComponent<StaticSprite>().CurrentFrame = 1;
 					locationObject.animation.Play();
@@ -157,12 +157,12 @@ public class MapController : MonoBehaviour
 			{
 				if (this.dragging)
 				{
-					Vector3 b = this.prevMousePosition - Input.mousePosition;
+					Vector3 delta = this.prevMousePosition - Input.mousePosition;
 					this.prevMousePosition = Input.mousePosition;
 					// The drag scales with 768 divided by screen height, so the same finger motion
 					// pans the same map distance at any resolution. On a 1536 px tall screen the
 					// factor is 0.5.
-					Camera.main.transform.Translate(b * this.dragSpeed * (768f / (float)Screen.height));
+					Camera.main.transform.Translate(delta * this.dragSpeed * (768f / (float)Screen.height));
 					this.ClampCam();
 					return;
 				}
@@ -178,15 +178,14 @@ public class MapController : MonoBehaviour
 				}
 				if (!this.dragging)
 				{
-					RaycastHit raycastHit2;
-					Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-					if (Physics.Raycast(ray2, out raycastHit2, 100f))
+					RaycastHit raycastHit;
+					Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+					if (Physics.Raycast(ray, out raycastHit, 100f))
 					{
-						Bounce.BounceThis(raycastHit2.collider.gameObject);
-						string name;
+						Bounce.BounceThis(raycastHit.collider.gameObject);
 						// The collider's object name is used as the scene name to load, so
 						// location objects must be named after their scenes.
-						switch (name = raycastHit2.collider.gameObject.name)
+						switch (raycastHit.collider.gameObject.name)
 						{
 						case "Background":
 							return;
@@ -199,7 +198,7 @@ public class MapController : MonoBehaviour
 							return;
 						}
 						Sounds.Play("Misc_Menu_Forward", 1f, 0f, true);
-						base.StartCoroutine(this.Transfer(raycastHit2.collider.gameObject.name));
+						base.StartCoroutine(this.Transfer(raycastHit.collider.gameObject.name));
 						return;
 					}
 				}
@@ -226,7 +225,6 @@ public class MapController : MonoBehaviour
 			yield return null;
 		}
 		Services.LoadLevel(location);
-		yield break;
 	}
 
 	private void ClampCam()
