@@ -180,8 +180,8 @@ public class DeckManagerController : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             RaycastHit hit; 
-            Ray mousePos = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(mousePos, out hit, 100f))
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            if (Physics.Raycast(ray, out hit, 100f))
             {
                 if (hit.collider.name == "Deck")
                 {
@@ -249,9 +249,9 @@ public class DeckManagerController : MonoBehaviour
                 }
 
                 RaycastHit hit; 
-                Ray mousePos = Camera.main.ScreenPointToRay(Input.mousePosition);
+                Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             
-                if (Physics.Raycast(mousePos, out hit, 100f))
+                if (Physics.Raycast(ray, out hit, 100f))
                 {
                     Sounds.Play("Misc_Menu_Forward", 1f, 0f, true);
                 

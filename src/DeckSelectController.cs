@@ -79,9 +79,9 @@ public class DeckSelectController : MonoBehaviour
 		if (Input.GetMouseButtonUp(0))
 		{
 			RaycastHit hit; 
-			Ray mousePos = Camera.main.ScreenPointToRay(Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
-			if (Physics.Raycast(mousePos, out hit, 100f) && hit.collider.name == "Deck")
+			if (Physics.Raycast(ray, out hit, 100f) && hit.collider.name == "Deck")
 			{
 				Bounce.BounceThis(hit.collider.gameObject);
 				
