@@ -281,9 +281,9 @@ public class LocationController : MonoBehaviour
                     // Slot number is read from the parent name's 16th character, so parents must
                     // be named like "Character Icon 1"-style names 15 characters then one digit;
                     // "...4" gives index 3.
-                    int intVal = int.Parse(hit.collider.transform.parent.name.Substring(15, 1)) - 1;
+                    int slot = int.Parse(hit.collider.transform.parent.name.Substring(15, 1)) - 1;
 
-                    if (dropDown == intVal)
+                    if (dropDown == slot)
                     {
                         Sounds.Play("Misc_Menu_Back");
                         Sounds.Play("Location_Icon_Woosh", 0.25f, 0.2f);
@@ -293,22 +293,22 @@ public class LocationController : MonoBehaviour
                     {
                         Sounds.Play("Misc_Menu_Forward");
                         Sounds.Play("Location_Icon_Woosh", 0.25f, 0.2f);
-                        dropDown = intVal;
+                        dropDown = slot;
                     }
                 }
                 else if (hit.collider.gameObject.name.Contains("Function Icon"))
                 {
                     // Reads the digit after "Function Icon " (14 characters): "Function Icon 2"
                     // gives action index 1.
-                    var delta = int.Parse(hit.collider.gameObject.name.Substring(14, 1)) - 1;
+                    var action = int.Parse(hit.collider.gameObject.name.Substring(14, 1)) - 1;
                     // Only the open slot's icons act; those of a slot that was just closed or
                     // switched away from are still sliding back and do nothing.
                     var slot = int.Parse(hit.collider.transform.parent.name.Substring(15, 1)) - 1;
-                    if (slot == dropDown && actionCallbacks[dropDown, delta] != null)
+                    if (slot == dropDown && actionCallbacks[dropDown, action] != null)
                     {
-                        var id = icons[dropDown].Actions[delta].Icon;
+                        var icon = icons[dropDown].Actions[action].Icon;
 
-                        switch (id)
+                        switch (icon)
                         {
                             case EAction.Battle:
                                 Sounds.Play("Location_Battle_Icon_Click", 0.9f);
@@ -320,7 +320,7 @@ public class LocationController : MonoBehaviour
 
                         // Returns after the callback so this frame does no more work on state it
                         // may have changed.
-                        actionCallbacks[dropDown, delta]();
+                        actionCallbacks[dropDown, action]();
                         return;
                     }
                 }
