@@ -20,8 +20,7 @@ public class CardInfo : MonoBehaviour
 	
 	public void SetCard(int cardID)
 	{
-		Animation componentInChildren = GetComponentInChildren<Animation>();
-		componentInChildren.Play("MoreInfo");
+		GetComponentInChildren<Animation>().Play("MoreInfo");
 		// A negative id plays the panel animation but writes no text, so the previous card's text
 		// stays visible.
 		if (cardID <= -1)
@@ -182,9 +181,8 @@ public class CardInfo : MonoBehaviour
 		{
 			text += " + Revive";
 		}
-		// Any type other than the first enum value gets the combo hint, and none gets the no-combo
-		// hint, so these two lines assume none is value 0.
-		if (cardDatabase.cards[cardID].type != 0)
+		// Any type other than none gets the combo hint, and none gets the no-combo hint.
+		if (cardDatabase.cards[cardID].type != CardData.CardType.none)
 		{
 			text += "||Connect 3 icons of any type to create a combo.";
 		}
@@ -235,7 +233,7 @@ public class CardInfo : MonoBehaviour
 		}
 		// Each activation adds an opening clause ending in ", ". The effect text below finishes
 		// that sentence, so the activation must be written first.
-		if (cardDatabase.cards[cardID].activation != 0)
+		if (cardDatabase.cards[cardID].activation != CardData.CardActivation.none)
 		{
 			if (cardDatabase.cards[cardID].activation == CardData.CardActivation.place)
 			{
