@@ -155,12 +155,12 @@ public class DraftEditorController : MonoBehaviour {
         library.Clear();
 
         int[] entries = new int[100];
-        int[] check = new int[200];
+        int[] drawCounts = new int[200];
 
         string code = string.Empty;
 
         for (int i = 0; i < 200; ++i) {
-            check[i] = 0;
+            drawCounts[i] = 0;
         }
 
         // t is a drifting offset that nudges some rolls up or down. Each of the 90 iterations has
@@ -201,19 +201,19 @@ public class DraftEditorController : MonoBehaviour {
 
             // Rerolls any ID that has already been drawn more than five times, which caps how
             // often this first roll can repeat a card.
-            while (check[entries[i]] > 5) {
+            while (drawCounts[entries[i]] > 5) {
                 entries[i] = UnityEngine.Random.Range(0, 190);
                 if (entries[i] > 189) {
                     entries[i] = 0;
                 }
             }
 
-            // Fixes the rarity split. Slots 0..59 must be rarity 0, slots 60..84 must be uncommon
+            // Fixes the rarity split. Slots 0..59 must be common, slots 60..84 must be uncommon
             // (25 cards), and slots 85..89 must be rare or legendary (5 cards). Each loop rerolls
             // uniformly until the rarity matches, so it never ends if the card data holds no card
             // of that rarity.
             if (i < 60) {
-                while ((int)_cardData.cards[entries[i]].rarity != 0) {
+                while (_cardData.cards[entries[i]].rarity != CardData.CardRarity.common) {
                     entries[i] = UnityEngine.Random.Range(0, 190);
                     if (entries[i] > 189) {
                         entries[i] = 0;
@@ -237,8 +237,8 @@ public class DraftEditorController : MonoBehaviour {
                 }
             }
 
-            // check counts draws per ID, and the reroll loop above reads it.
-            check[entries[i]]++;
+            // drawCounts counts draws per ID, and the reroll loop above reads it.
+            drawCounts[entries[i]]++;
 
             // Repeated IDs stack into one entry with a higher Amount instead of adding a second
             // entry.
