@@ -425,11 +425,11 @@ public class DraftEditorController : MonoBehaviour {
                 if (cards[idx].Amount == 0) {
                     cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[1];
                 } else {
-                    int cardInt = (int)_cardData.cards[cards[idx].ID].rarity;
+                    int materialIndex = (int)_cardData.cards[cards[idx].ID].rarity;
 
-                    if (cardInt > 0) { cardInt++; }
+                    if (materialIndex > 0) { materialIndex++; }
 
-                    cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[cardInt];
+                    cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[materialIndex];
                 }
             } else {
                 cardObjects[i].gameObject.SetActive(false);
@@ -540,11 +540,11 @@ public class DraftEditorController : MonoBehaviour {
                 if (cards[idx].Amount == 0) {
                     cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[1];
                 } else {
-                    int cardInt = (int)_cardData.cards[cards[idx].ID].rarity;
+                    int materialIndex = (int)_cardData.cards[cards[idx].ID].rarity;
 
-                    if (cardInt > 0) { cardInt++; }
+                    if (materialIndex > 0) { materialIndex++; }
 
-                    cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[cardInt];
+                    cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[materialIndex];
                 }
             } else {
                 cardObjects[i].gameObject.SetActive(false);
