@@ -682,8 +682,7 @@ public class DraftEditorController : MonoBehaviour {
             _deckIcon.CurrentFrame = int.Parse(allText[0]);
 
             // Get Cards
-            string text = allText[1];
-            string[] cardIDs = text.Split(',');
+            string[] cardIDs = allText[1].Split(',');
 
             deck = new List<Library.Entry>();
 
