@@ -812,16 +812,16 @@ public class DraftEditorController : MonoBehaviour {
 		// Shrinks the bounce back at _scaleSpeed per second; with the default speed of 1, 1.15
 		// returns to 1 in 0.15 s.
 		if (_deck.transform.localScale.x != 1) {
-            var a = _deck.transform.localScale.x;
-            a -= Time.deltaTime * _scaleSpeed;
-            if (a < 1) { a = 1; }
-            _deck.transform.localScale = new Vector3(a, a, 1);
+            var scale = _deck.transform.localScale.x;
+            scale -= Time.deltaTime * _scaleSpeed;
+            if (scale < 1) { scale = 1; }
+            _deck.transform.localScale = new Vector3(scale, scale, 1);
         }
 		if (_library.transform.localScale.x != 1) {
-            var a = _library.transform.localScale.x;
-            a -= Time.deltaTime * _scaleSpeed;
-            if (a < 1) { a = 1; }
-            _library.transform.localScale = new Vector3(a, a, 1);
+            var scale = _library.transform.localScale.x;
+            scale -= Time.deltaTime * _scaleSpeed;
+            if (scale < 1) { scale = 1; }
+            _library.transform.localScale = new Vector3(scale, scale, 1);
         }
 
         // While a card is zoomed, only a release is handled. A release on "More Info" opens the
