@@ -1113,11 +1113,11 @@ public class DraftEditorController : MonoBehaviour {
                 if (hit.collider.gameObject.name.Contains("Card ")) {
                     var card = hit.collider.gameObject.GetComponent<Card>();
                     var collection = library;
-                    var collectionU = libraryCards;
+                    var collectionCards = libraryCards;
 
                     if (hit.collider.transform.parent.gameObject.name == "Library") {
                         collection = deck;
-                        collectionU = deckCards;
+                        collectionCards = deckCards;
                     }
 
                     for (int i = 0; i < collection.Count; ++i) {
@@ -1127,20 +1127,20 @@ public class DraftEditorController : MonoBehaviour {
                             // The step is one row earlier, so the match shows in the second row;
                             // for example, index 7 is in row 2, giving step 1. Refresh clamps a
                             // result of -1 to 0.
-                            int e = i / 3 - 1;
+                            int step = i / 3 - 1;
 
                             if (collection == library) {
-                                currentLibraryStep = e;
+                                currentLibraryStep = step;
                             } else {
-                                currentDeckStep = e;
+                                currentDeckStep = step;
                             }
                             Refresh();
 
-                            foreach (var u in collectionU) {
-                                if (card.cardID == u.cardID) {
+                            foreach (var slot in collectionCards) {
+                                if (card.cardID == slot.cardID) {
                                     // Plays the slot's placement effect on the matching card for
                                     // half a second.
-                                    var fx = GameObject.Instantiate(u.placeFx, u.transform.position, Quaternion.identity) as ParticleSystem;
+                                    var fx = GameObject.Instantiate(slot.placeFx, slot.transform.position, Quaternion.identity) as ParticleSystem;
                                     GameObject.Destroy(fx.gameObject, 0.5f);
                                     break;
                                 }
