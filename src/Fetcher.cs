@@ -44,28 +44,28 @@ public class Fetcher : MonoBehaviour
 	/// </summary>
 	private void Fill(Dictionary<string, string> dic, string text)
 	{
-		int num = 0;
-		string[] array = text.Split('\n');
-		foreach (string text2 in array)
+		int lineNumber = 0;
+		string[] lines = text.Split('\n');
+		foreach (string rawLine in lines)
 		{
-			num++;
-			string text3 = text2.Trim();
-			if (text3.StartsWith("//") || text3.Length == 0)
+			lineNumber++;
+			string line = rawLine.Trim();
+			if (line.StartsWith("//") || line.Length == 0)
 			{
 				continue;
 			}
-			int num2 = text3.IndexOf(':');
-			// num counts every line, including skipped ones, so it gives the 1-based line number
+			int colon = line.IndexOf(':');
+			// lineNumber counts every line, including skipped ones, so it gives the 1-based line number
 			// in the file.
-			if (num2 > 0)
+			if (colon > 0)
 			{
-				string key = text3.Substring(0, num2).Trim();
-				string value = text3.Substring(num2 + 1, text3.Length - num2 - 1).Trim();
+				string key = line.Substring(0, colon).Trim();
+				string value = line.Substring(colon + 1, line.Length - colon - 1).Trim();
 				dic.Add(key, value);
 			}
 			else
 			{
-				Debug.LogError(string.Format("Could not find ':' for this variable: [\"{0}\":{1}]", text3, num));
+				Debug.LogError(string.Format("Could not find ':' for this variable: [\"{0}\":{1}]", line, lineNumber));
 			}
 		}
 	}
@@ -80,44 +80,42 @@ public class Fetcher : MonoBehaviour
 			}
 			// The id must contain exactly one underscore: "Menu_Title" loads file Menu and key
 			// Title. A key with an underscore of its own cannot be reached.
-			string[] array = textID.Split('_');
-			if (array.Length != 2)
+			string[] parts = textID.Split('_');
+			if (parts.Length != 2)
 			{
 				throw new Exception(textID + " doesn't should follow the correct structure: file_NameOfText");
 			}
-			string text = array[0];
-			string text2 = array[1];
-			Dictionary<string, string> value = null;
+			string file = parts[0];
+			string key = parts[1];
+			Dictionary<string, string> texts = null;
 			foreach (KeyValuePair<string, Dictionary<string, string>> item in collection)
 			{
-				if (item.Key == text)
+				if (item.Key == file)
 				{
-					value = item.Value;
+					texts = item.Value;
 					break;
 				}
 			}
-			if (value == null)
+			if (texts == null)
 			{
-				TextAsset textAsset = Resources.Load("Text/" + text) as TextAsset;
+				TextAsset textAsset = Resources.Load("Text/" + file) as TextAsset;
 				if (textAsset == null)
 				{
-					Debug.LogWarning("Could not find textfile with name: " + text + " in Resources/Text/");
+					Debug.LogWarning("Could not find textfile with name: " + file + " in Resources/Text/");
 					// A missing file is not cached, so each lookup tries to load it again.
 					return textID + " NOT FOUND!";
 				}
-				value = new Dictionary<string, string>();
-				Fill(value, textAsset.text);
-				collection.Add(text, value);
+				texts = new Dictionary<string, string>();
+				Fill(texts, textAsset.text);
+				collection.Add(file, texts);
 			}
-			foreach (KeyValuePair<string, string> item2 in value)
+			foreach (KeyValuePair<string, string> entry in texts)
 			{
-				if (item2.Key == text2)
+				if (entry.Key == key)
 				{
-					string value2 = item2.Value;
 					// %p is replaced by the profile name on every lookup, never in the cached
 					// text.
-					value2 = value2.Replace("%p", Profile.Name);
-					return value2;
+					return entry.Value.Replace("%p", Profile.Name);
 				}
 			}
 			Debug.LogError(textID + " NOT FOUND!");
@@ -136,52 +134,52 @@ public class Fetcher : MonoBehaviour
 		if (vars != null)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			string text2 = string.Empty;
-			bool flag = false;
+			string pending = string.Empty;
+			bool inBraces = false;
 			for (int i = 0; i < text.Length; i++)
 			{
 				char c = text[i];
-				if (!flag)
+				if (!inBraces)
 				{
 					if (c == '{')
 					{
-						stringBuilder.Append(text2);
-						text2 = string.Empty;
-						flag = true;
+						stringBuilder.Append(pending);
+						pending = string.Empty;
+						inBraces = true;
 						continue;
 					}
 				}
 				else if (c == '}')
 				{
 					string value;
-					if (vars.TryGetValue(text2, out value))
+					if (vars.TryGetValue(pending, out value))
 					{
 						stringBuilder.Append(value);
 					}
 					else
 					{
 						stringBuilder.Append('{');
-						stringBuilder.Append(text2);
+						stringBuilder.Append(pending);
 						stringBuilder.Append('}');
 					}
-					text2 = string.Empty;
-					flag = false;
+					pending = string.Empty;
+					inBraces = false;
 					continue;
 				}
 				else if (c == '{')
 				{
 					stringBuilder.Append('{');
-					stringBuilder.Append(text2);
-					text2 = string.Empty;
+					stringBuilder.Append(pending);
+					pending = string.Empty;
 					continue;
 				}
-				text2 += c;
+				pending += c;
 			}
-			if (flag)
+			if (inBraces)
 			{
 				stringBuilder.Append('{');
 			}
-			stringBuilder.Append(text2);
+			stringBuilder.Append(pending);
 			text = stringBuilder.ToString();
 		}
 		return text;
