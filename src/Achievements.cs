@@ -86,8 +86,7 @@ public class Achievements : MonoBehaviour
 	/// </summary>
 	public static void Unlock(string key)
 	{
-		string[] array = instance.achievements;
-		foreach (string achievement in array)
+		foreach (string achievement in instance.achievements)
 		{
 			if (achievement == key)
 			{
