@@ -59,9 +59,9 @@ public class KeyValueFile
 	public void Save()
 	{
 		StringBuilder text = new StringBuilder();
-		foreach (KeyValuePair<string, string> value in values)
+		foreach (KeyValuePair<string, string> pair in values)
 		{
-			text.Append(value.Key).Append(": ").Append(value.Value).Append('\n');
+			text.Append(pair.Key).Append(": ").Append(pair.Value).Append('\n');
 		}
 		SteamExtensions.WriteAllBytes(path, Encoding.UTF8.GetBytes(text.ToString()));
 	}
