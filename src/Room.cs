@@ -199,10 +199,10 @@ public class Room : MonoBehaviour {
             // Reveal progress runs from 0 to 1. Each frame it grows by TextSpeed*2 characters, so
             // a 40-character line at TextSpeed 1 fills in about 20 frames.
             float perChar = (1f / (float)line.Length);
-            float a = perChar;
-            while (a < 1f) {
-                a += (conversation.TextSpeed * 2f) * perChar;
-                this.conContainer.Text.Write(previous + line, a);
+            float progress = perChar;
+            while (progress < 1f) {
+                progress += (conversation.TextSpeed * 2f) * perChar;
+                this.conContainer.Text.Write(previous + line, progress);
                 // A click or Escape skips the typing, and the full line is written after the sound
                 // fades.
                 if (Input.GetMouseButtonUp(0) || Input.GetKeyDown(KeyCode.Escape)) { yield return null; break; }
