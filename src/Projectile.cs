@@ -101,9 +101,9 @@ public class Projectile : MonoBehaviour {
 								Destroy(msg.gameObject, 1.0f);
 							}
 							if(hitfx != null) {
-								ParticleSystem fx2 = Instantiate(hitfx, base.transform.position, Quaternion.identity) as ParticleSystem;
-								fx2.transform.Translate(0, 0, -1.1f);
-								Destroy(fx2.gameObject, 2.0f);
+								ParticleSystem fx = Instantiate(hitfx, base.transform.position, Quaternion.identity) as ParticleSystem;
+								fx.transform.Translate(0, 0, -1.1f);
+								Destroy(fx.gameObject, 2.0f);
 							}
 							// Destroyed after one second so the particle trail can fade out after
 							// Stop.
