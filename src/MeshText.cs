@@ -123,45 +123,45 @@ public class MeshText : MonoBehaviour
 		part = Mathf.Clamp(part, 0, 1);
 		
 		//Parse out invalid characters first.
-		var c = "";
+		var kept = "";
 		
-		foreach (var x in text.ToCharArray())
+		foreach (var ch in text.ToCharArray())
 		{
 			var found = false;
 			
 			// Space and '|' are always kept; any other character missing from the font is dropped
 			// and logged.
 			foreach (var g in this._font.Quads)
-				if (x == ' ' || x == '|' || (ushort)g.Character == x)
+				if (ch == ' ' || ch == '|' || (ushort)g.Character == ch)
 				{
-					c += x;
+					kept += ch;
 					found = true;
 					break;
 				}
 			
-			if (!found) Debug.LogError(string.Format("Did not find character '{0}' in font '{1}'.", x, _font.name));
+			if (!found) Debug.LogError(string.Format("Did not find character '{0}' in font '{1}'.", ch, _font.name));
 		}
 		
-		text = c;
+		text = kept;
 		
 		//Do new line auto breaking if enabled.
 		if (autoLineBreak > 0)
 		{
 			float distanceFromLeft = 0;
 			
-			var x = text.ToCharArray();
+			var wrapped = text.ToCharArray();
 			
-			for (var i = 0; i < x.Length; i++)
+			for (var i = 0; i < wrapped.Length; i++)
 			{
-				char c2 = x[i];
+				char ch = wrapped[i];
 				
-				if (c2 == '|')
+				if (ch == '|')
 				{
 					distanceFromLeft = 0;
 					continue;
 				}
 				
-				if (c2 == ' ')
+				if (ch == ' ')
 				{
 					distanceFromLeft += this._font.SpaceWidth;
 					continue;
@@ -169,7 +169,7 @@ public class MeshText : MonoBehaviour
 				
 				foreach (var g in this._font.Quads)
 				{
-					if ((ushort)g.Character == c2)
+					if ((ushort)g.Character == ch)
 					{
 						// Vertices[1].x is taken as the glyph width.
 						distanceFromLeft += g.Vertices[1].x + _font.Spacing;
@@ -180,14 +180,14 @@ public class MeshText : MonoBehaviour
 							// then resumes after it; a word with no space before it overflows.
 							for (var j = i; j > 0; j--)
 							{
-								if (x[j] == ' ')
+								if (wrapped[j] == ' ')
 								{
-									x[j] = '|';
+									wrapped[j] = '|';
 									i = j;
 									break;
 								}
 								
-								if (x[j] == '|') break;
+								if (wrapped[j] == '|') break;
 							}
 							distanceFromLeft = 0;
 						}
@@ -195,7 +195,7 @@ public class MeshText : MonoBehaviour
 				}
 			}
 			
-			text = new string(x);
+			text = new string(wrapped);
 		}
 		
 		this.text = text;
@@ -223,38 +223,38 @@ public class MeshText : MonoBehaviour
 		var chars = text.ToCharArray();
 
 		var width = 0f;
-		var x2 = 0f;
-		var y2 = 0f;
+		var cursorX = 0f;
+		var cursorY = 0f;
 		
-		var i2 = 0;
+		var quadIndex = 0;
 		
 		for (int i = 0, n = 0; i < chars.Length && n < max; ++i)
 		{
-			char c2 = chars[i];
+			char ch = chars[i];
 
-			if (c2 == '|')
+			if (ch == '|')
 			{
-				y2 -= _font.LineHeight;
-				x2 = 0;
+				cursorY -= _font.LineHeight;
+				cursorX = 0;
 				continue;
 			}
 
-			if (c2 == ' ')
+			if (ch == ' ')
 			{
-				x2 += _font.SpaceWidth;
-				if (x2 > width) width = x2;
+				cursorX += _font.SpaceWidth;
+				if (cursorX > width) width = cursorX;
 				continue;
 			}
 
 			n++;
 
-			var quad = _font.GetQuad(c2);
+			var quad = _font.GetQuad(ch);
 			var vertices = new[]
 			{
-				new Vector3(x2, y2)	+ quad.Vertices[0],
-				new Vector3(x2, y2)	+ quad.Vertices[1],
-				new Vector3(x2, y2)	+ quad.Vertices[2],
-				new Vector3(x2, y2)	+ quad.Vertices[3]
+				new Vector3(cursorX, cursorY)	+ quad.Vertices[0],
+				new Vector3(cursorX, cursorY)	+ quad.Vertices[1],
+				new Vector3(cursorX, cursorY)	+ quad.Vertices[2],
+				new Vector3(cursorX, cursorY)	+ quad.Vertices[3]
 			};
 			var uvs = new[]
 			{
@@ -272,10 +272,10 @@ public class MeshText : MonoBehaviour
 				quad.Indices[4],
 				quad.Indices[5]
 			};
-			quads[i2++] = new MeshTextQuad(c2, vertices, uvs, indices);
+			quads[quadIndex++] = new MeshTextQuad(ch, vertices, uvs, indices);
 			
-			x2 += quad.Vertices[1].x + _font.Spacing;
-			if (x2 > width) width = x2;
+			cursorX += quad.Vertices[1].x + _font.Spacing;
+			if (cursorX > width) width = cursorX;
 		}
 
 		var pos = this.aligner.transform.localPosition;
