@@ -34,7 +34,7 @@ public class ConversationContainer : MonoBehaviour {
     /// The plate stays hidden until ShowName, so the previous speaker's name never shows with the
     /// new portrait.
     /// </summary>
-    public void UpdateName() { Name.gameObject.SetActive(false); }
+    public void HideName() { Name.gameObject.SetActive(false); }
 
     /// <summary>
     /// An empty name (a "HIDE" speaker) keeps the plate hidden.

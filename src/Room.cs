@@ -146,7 +146,7 @@ public class Room : MonoBehaviour {
         this.conContainer.Actor.renderer.sharedMaterial = conmat;
         this.conContainer.Actor.GetComponent<MeshRenderer>().enabled = true;
         this.conContainer.Actor.CurrentFrame = conversation.Image;
-        this.conContainer.UpdateName();
+        this.conContainer.HideName();
         yield return StartCoroutine(this.conContainer.FadeIn());
         do {
             conmat = null;
